@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using IModelDataHandle.BusinessLogic;
+
+namespace IModelDataHandle.NetData.CloudEyes
+{
+    /// <summary>
+    /// Online device counts per region.
+    /// </summary>
+    public class S_GetRegionOnlineDeviceCount : NetDataBase
+    {
+        public static string _ID = "getRegionOnlineDeviceCount";
+        public static string _URL = NetDataBase._proURLs + "/region/getRegionOnlineDeviceCount";
+
+        public List<DeviceOnlineCountDto> data;
+    }
+}

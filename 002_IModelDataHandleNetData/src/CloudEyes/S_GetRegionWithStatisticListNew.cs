@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using IModelDataHandle.BusinessLogic;
+
+namespace IModelDataHandle.NetData.CloudEyes
+{
+    /// <summary>
+    /// Batch device statistics per region.
+    /// </summary>
+    public class S_GetRegionWithStatisticListNew : NetDataBase
+    {
+        public static string _ID = "getRegionWithStatisticListNew";
+        public static string _URL = NetDataBase._proURLs + "/region/getRegionWithStatisticListNew";
+
+        //设备批量统计
+        public List<RegionDeviceCountDto> data;
+    }
+}

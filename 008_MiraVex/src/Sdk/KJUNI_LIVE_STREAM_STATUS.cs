@@ -1,0 +1,31 @@
+namespace MiraVex.Sdk
+{
+    /// <summary>
+    /// 视频直播状态变化通知消息
+    /// </summary>
+    public enum KJUNI_LIVE_STREAM_STATUS
+    {
+        // 1) 用于直播
+        KJUNI_RESQUEST_FAILED = -1,
+        /// <summary>
+        /// Negative values are request lifecycle states and 0–9 are player messages, so the two
+        /// ranges never collide. For BUFFERING_UPDATE, arg1 is progress from 0 to 100 and arg2 is
+        /// speed.
+        /// </summary>
+        KJUNI_RESQUEST_SUCC = -2,
+        KJUNI_RESQUESTING = -3,
+        KJUNI_IDLE = -4,
+        KJUNI_CONNECT_INTERRUPT = -5,
+
+        UMP_MSG_STATE_ERROR = 0, 	 //发 生错误
+        UMP_MSG_STATE_CHANGED = 1, 	 //状 态切换
+        UMP_MSG_VIDEO_SIZE_CHANGED = 2, //视 频大小改变
+        UMP_MSG_SEEK_COMPLETED = 3, 	 //定 位完成
+        UMP_MSG_RECORD_START = 4, 	 //录 制
+        UMP_MSG_SNAPSHOT = 5, 	 //截 图
+        UMP_MSG_BUFFERING_START = 6, 	 //正在缓冲中...
+        UMP_MSG_BUFFERING_END = 7, 	 //缓冲结束
+        UMP_MSG_BUFFERING_UPDATE = 8,    //返回当前的缓冲数据 arg1:缓冲进度(0-100), arg2:缓冲速度
+        UMP_MSG_VIDEO_RENDERING_START = 9  //视频渲染开始
+    }
+}
