@@ -1,0 +1,13 @@
+namespace AudioIO
+{
+    /// <summary>
+    /// State of an audio capture.
+    /// </summary>
+    public enum CaptureState
+    {
+        Stopped,
+        Starting,
+        Capturing,
+        Stopping
+    }
+}

@@ -1,0 +1,8 @@
+#!/usr/bin/env bash
+# Installs what is missing, builds MiraVex and its tests, and runs the tests under Mono and Xvfb.
+set -e
+cd "$(dirname "$0")"
+./install.sh
+dotnet build tests/MiraVex.Tests.csproj -nologo -v q -clp:ErrorsOnly
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+xvfb-run -a mono "$runner" tests/bin/Debug/net48/MiraVex.Tests.dll -noshadow "$@"
