@@ -1,4 +1,3 @@
-using IModelDataHandle.BusinessLogic;
 
 namespace IModelDataHandle.NetData.CloudEyes
 {

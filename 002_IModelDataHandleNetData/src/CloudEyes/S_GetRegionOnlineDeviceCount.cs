@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using IModelDataHandle.BusinessLogic;
 
 namespace IModelDataHandle.NetData.CloudEyes
 {

@@ -69,7 +69,7 @@ namespace IModelDataHandle
                 #endregion
 
                 #region 实时预览
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetDeviceAbilitySwitch._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetDeviceAbilitySwitch));//获取设备能力
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetDeviceAbilitySwitch_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetDeviceAbilitySwitch_Pro));//获取设备能力
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetDeviceAbility._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetDeviceAbility));//获取设备能力
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetGDDeviceAbility._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetGDDeviceAbility));//获取国标设备能力
                 // Several ability queries bind separate types. Each screen sends its own _ID, so
@@ -85,28 +85,28 @@ namespace IModelDataHandle
                 #endregion
 
                 #region 报警信息 同一页面
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetAlarmMsg._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetAlarmMsg));//按照页数获取人脸告警信息new
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetAlarmMsgDetail._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetAlarmMsgDetail));//查看人脸告警详情（人脸）new GetAlarmMsgDetail
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetAlarmMsg_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetAlarmMsg_Pro));//按照页数获取人脸告警信息new
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetAlarmMsgDetail_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetAlarmMsgDetail_Pro));//查看人脸告警详情（人脸）new GetAlarmMsgDetail
                 #endregion
 
                 #region AI智能识别 人脸设置 人脸检索 抓拍检索 
                 //人脸
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetFaceAIDeviceTree._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetFaceAIDeviceTree));//获取人脸AI设备树 new
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetFaceAIDeviceList._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetFaceAIDeviceList));//获取人脸AI设备列表新接口 new
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetFaceAIDeviceTree_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetFaceAIDeviceTree_Pro));//获取人脸AI设备树 new
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetFaceAIDeviceList_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetFaceAIDeviceList_Pro));//获取人脸AI设备列表新接口 new
                 // Each suffixed key binds the same S_GetDeviceStatus type under a separate key. A
                 // request sent with "FaceSettingVM" appended to the _ID is resolved through this
                 // entry, not the plain _ID entry. The suffix text must match exactly what the
                 // sender appends.
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetDeviceStatus._ID + "FaceSettingVM", typeof(IModelDataHandle.NetData.CloudEyes.S_GetDeviceStatus));
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetDeviceStatus._ID + "FaceConfigVM", typeof(IModelDataHandle.NetData.CloudEyes.S_GetDeviceStatus));
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetFaceListByAccount._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetFaceListByAccount));//查询人脸信息列表 new GetFaceListByAccount
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetFaceListByAccount_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetFaceListByAccount_Pro));//查询人脸信息列表 new GetFaceListByAccount
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_AddFace._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_AddFace));//新增人脸信息 new AddFace
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetFaceDetail._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetFaceDetail));//查看人脸信息详情 new GetFaceDetail
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetFaceDetail_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetFaceDetail_Pro));//查看人脸信息详情 new GetFaceDetail
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_DeleteFace._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_DeleteFace));//删除人脸信息 new DeleteFace
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetAIdeviceByPage._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetAIdeviceByPage));//查询人脸下发列表AI设备分页 new GetAIdeviceByPage
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetFaceSwitch._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetFaceSwitch));//查看设备事件开关 new GetDeviceSwitch
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetAIdeviceByPage_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetAIdeviceByPage_Pro));//查询人脸下发列表AI设备分页 new GetAIdeviceByPage
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetFaceSwitch_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetFaceSwitch_Pro));//查看设备事件开关 new GetDeviceSwitch
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetFaceControl._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetFaceControl));//查询下发管理 new faceControl
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetFaceControlList._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetFaceControlList));//按照设备查询下发管理列表 new
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetFaceControlList_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetFaceControlList_Pro));//按照设备查询下发管理列表 new
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_SendFace._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_SendFace));//重新下发设备 new SendFace
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_CancelFace._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_CancelFace));//取消下发 new CancelFace
                                                                                                                                                   //抓拍
@@ -117,21 +117,21 @@ namespace IModelDataHandle
 
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_CatchPatDetails._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_CatchPatDetails));//查询抓拍记录详情new
                 //车辆
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetCarListByAccount._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetCarListByAccount));//查询车辆信息列表new
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetCarListByAccount_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetCarListByAccount_Pro));//查询车辆信息列表new
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_AddCarInfo._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_AddCarInfo));//新增车辆new
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetCarDetail._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetCarDetail));//查看车辆详情new
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetCarDetail_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetCarDetail_Pro));//查看车辆详情new
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_DeleteCar._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_DeleteCar));//删除车辆new
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetAICardeviceByPage._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetAICardeviceByPage));//查询车辆下发列表AI设备分页new
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetCarSwitch._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetCarSwitch));//条件查询设备事件开关new
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetAICardeviceByPage_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetAICardeviceByPage_Pro));//查询车辆下发列表AI设备分页new
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetCarSwitch_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetCarSwitch_Pro));//条件查询设备事件开关new
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_ModifyCarStatus._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_ModifyCarStatus));//下发设备归属布控new
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetCarAlarmMsg._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetCarAlarmMsg));//分页查询布控告警new
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetCarAlarmMsgDetail._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetCarAlarmMsgDetail));//查看布控告警详情new
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetCarAlarmMsg_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetCarAlarmMsg_Pro));//分页查询布控告警new
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetCarAlarmMsgDetail_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetCarAlarmMsgDetail_Pro));//查看布控告警详情new
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetPictureList._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetPictureList));//条件查询抓拍记录列表分页查询抓拍图片new
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetCarAIDeviceTree._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetCarAIDeviceTree));//获取车辆AI设备树 new
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetCarAIDeviceTree_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetCarAIDeviceTree_Pro));//获取车辆AI设备树 new
                 #endregion
 
                 #region 查看开通详情
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetDeviceNameByCode._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetDeviceNameByCode));//推流变名字
+                HttpMgr.BindDataType(IModelDataHandle.NetData.KJPro.S_GetDeviceNameByCode_Pro._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetDeviceNameByCode_Pro));//推流变名字
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetDeviceFullPath._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetDeviceFullPath));//获取设备详情
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetDeviceFullPathForLiveMessage._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetDeviceFullPathForLiveMessage));//获取设备详情 消息弹窗
                 #endregion
@@ -237,10 +237,10 @@ namespace IModelDataHandle
                 // This request's key is bound to S_GetCarAlarmMsg, not to a type of its own, so
                 // the message-centre car alarm reply is parsed with the same shape as the paged
                 // car alarm query. A change to S_GetCarAlarmMsg changes both.
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetMsgCenterCarAlarmMsg._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetCarAlarmMsg));
+                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetMsgCenterCarAlarmMsg._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetCarAlarmMsg_Pro));
                 // The message-centre face alarm key is bound to S_GetAlarmMsg, so both requests
                 // share one reply shape. Any change to S_GetAlarmMsg must suit both replies.
-                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetMsgCenterFaceAlarmMsg._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetAlarmMsg));
+                HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetMsgCenterFaceAlarmMsg._ID, typeof(IModelDataHandle.NetData.KJPro.S_GetAlarmMsg_Pro));
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetMsgCenterRegionalMsg._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetMsgCenterRegionalMsg));
                 HttpMgr.BindDataType(IModelDataHandle.NetData.CloudEyes.S_GetDevicePath._ID, typeof(IModelDataHandle.NetData.CloudEyes.S_GetDevicePath));
                 // The face, car and regional device-path keys below all bind to S_GetDevicePath.

@@ -61,7 +61,7 @@ namespace DrareTra.Helpers
         /// line is stamped and written later on a pool thread. Near midnight, a line can carry the
         /// next day's time in the previous day's file.
         /// </summary>
-        public static void WriteLog(string msg, LogType type, string httpUrl = "", string httpResult = "")
+        public static void WriteLog(string msg, LogType type = LogType.Info, string httpUrl = "", string httpResult = "")
         {
             string logFile = "";
             // Player debug, info and warning lines go to yyyyMMdd_player.txt only at level 0.

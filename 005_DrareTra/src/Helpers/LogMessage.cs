@@ -93,7 +93,9 @@ namespace DrareTra.Helpers
         /// <summary>
         /// 窗口日志
         /// </summary>
-        FunctionInfo
+        FunctionInfo,
+
+        Protocol
 
     }
 

@@ -7,6 +7,7 @@ using DrareTra.Event;
 using DrareTra.Net;
 using DrareTra.UserInfors;
 using DrareTra.YunTaoLog;
+using S_PeltaroPCMsg = IModelDataHandle.NetData.KJPro.S_PeltaroZyPubPCMsg;
 
 namespace DrareTra.Helpers
 {

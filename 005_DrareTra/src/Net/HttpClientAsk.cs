@@ -87,7 +87,7 @@ namespace DrareTra.Net
             HttpUtil.SetCertificatePolicy();
             System.Net.ServicePointManager.DefaultConnectionLimit = 1024;
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-            HttpMethod mMethod = Method_Get.Equals(m_Method) ? HttpMethod.Get : HttpMethod.Post;
+            System.Net.Http.HttpMethod mMethod = Method_Get.Equals(m_Method) ? System.Net.Http.HttpMethod.Get : System.Net.Http.HttpMethod.Post;
 
             m_Request = new HttpRequestMessage(mMethod, tmpUrl);
             m_Request.Method = mMethod;

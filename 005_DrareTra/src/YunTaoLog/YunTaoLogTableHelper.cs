@@ -10,6 +10,7 @@ using DrareTra.Helpers;
 using DrareTra.Net;
 using DrareTra.Event;
 using System.Timers;
+using S_PeltaroPCMsg = IModelDataHandle.NetData.KJPro.S_PeltaroZyPubPCMsg;
 
 namespace DrareTra.YunTaoLog
 {
@@ -194,7 +195,7 @@ namespace DrareTra.YunTaoLog
             if (info.code != 0)
             {
                 // 记录日志
-                LogHelper.WriteLog("接口名称：" + S_PeltaroPCMsg._ID + "  请求参数：" + oo[2].ToString() + "  返回参数：" + Domain.Helpers.JsonHelper.JsonSerializerByObj(info,false), LogType.YunTaoInfo);
+                LogHelper.WriteLog("接口名称：" + S_PeltaroPCMsg._ID + "  请求参数：" + oo[2].ToString() + "  返回参数：" + JsonHelper.JsonSerializerByObj(info,false), LogType.YunTaoInfo);
                 return;
             }
             // 成功后需要删除

@@ -1,7 +1,3 @@
-using IModelDataHandle.RequestModel.Console.DeviceType;
-using IModelDataHandle.RequestModel.IotDevMgm.CapAndVideo;
-using IModelDataHandle.RequestModel.IotDevMgm.VideoPopup;
-using IModelDataHandle.ResponseModel.IotDevMgm.CapAndVideo;
 
 namespace IModelDataHandle.NetData.CloudEyes.IOT
 {
