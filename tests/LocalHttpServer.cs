@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace MiraVex.Tests
+{
+    /// <summary>
+    /// An HTTP server on a free loopback port that answers every request with the same reply and
+    /// keeps each request's body and reqId header.
+    /// </summary>
+    public sealed class LocalHttpServer : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly byte[] reply;
+        public readonly string Url;
+        public readonly BlockingCollection<(string body, string reqId)> Requests = new BlockingCollection<(string, string)>();
+
+        public LocalHttpServer(string reply) : this(Encoding.UTF8.GetBytes(reply)) { }
+
+        public LocalHttpServer(byte[] reply)
+        {
+            this.reply = reply;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    try
+                    {
+                        var context = listener.GetContext();
+                        Requests.Add((new StreamReader(context.Request.InputStream).ReadToEnd(), context.Request.Headers["reqId"]));
+                        context.Response.OutputStream.Write(reply, 0, reply.Length);
+                        context.Response.Close();
+                    }
+                    catch (Exception) { return; }
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose() => listener.Close();
+    }
+}
