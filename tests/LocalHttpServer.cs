@@ -5,14 +5,16 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using MiraVex.Stubs;
 
 namespace MiraVex.Tests
 {
     /// <summary>
     /// An HTTP server on a free loopback port that answers every request with the same reply and
-    /// keeps each request's body and reqId header.
+    /// keeps each request's body and reqId header. Servers stay open until the run ends: Mono's
+    /// HttpListener can crash the process when closed while it accepts.
     /// </summary>
-    public sealed class LocalHttpServer : IDisposable
+    public sealed class LocalHttpServer
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly byte[] reply;
@@ -45,7 +47,22 @@ namespace MiraVex.Tests
                 }
             }) { IsBackground = true }.Start();
         }
+    }
 
-        public void Dispose() => listener.Close();
+    /// <summary>
+    /// The cloud stand-in, started once for the whole run with one known device.
+    /// </summary>
+    public static class TestCloud
+    {
+        public static readonly CloudService Service = Start();
+
+        private static CloudService Start()
+        {
+            string devices = Path.GetTempFileName();
+            File.WriteAllText(devices, "cam001=/clips/cam001.y4m\n");
+            var cloud = new CloudService(devices);
+            cloud.Start();
+            return cloud;
+        }
     }
 }

@@ -1,17 +1,23 @@
 // Stand-in for the cloud service (README, "Stand-ins"): a small HTTP server on 127.0.0.1, at the
 // port of the settings file's BaseURLs. It checks each request's signature, decrypts its
 // parameters with the configured appsecret through the program's own helpers, and answers the
-// device media URL from a devices file (device code=stream location).
+// device media URL from a devices file (device code=stream location). Its telemetry collect
+// endpoint decrypts what it receives with the configured yuntao key and keeps the records; set to
+// refuse (--refuse-collect), it answers a non-zero code instead.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using DrareTra.Helpers;
 using DrareTra.Net;
 using IModelDataHandle.NetData.CloudEyes;
+using IModelDataHandle.NetData.KJPro;
+using Newtonsoft.Json.Linq;
 
 namespace MiraVex.Stubs
 {
@@ -19,6 +25,12 @@ namespace MiraVex.Stubs
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly Dictionary<string, string> devices;
+
+        /// <summary>Telemetry records received, decrypted.</summary>
+        public readonly ConcurrentQueue<JObject> Collected = new ConcurrentQueue<JObject>();
+
+        /// <summary>When set, the collect endpoint refuses every record.</summary>
+        public bool RefuseCollect;
 
         public CloudService(string devicesFile)
         {
@@ -53,7 +65,16 @@ namespace MiraVex.Stubs
                     return;
                 }
                 string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                byte[] reply = Encoding.UTF8.GetBytes(Answer(context.Request.Url.AbsolutePath, body));
+                string answer;
+                try
+                {
+                    answer = Answer(context.Request.Url.AbsolutePath, body);
+                }
+                catch (Exception ex)
+                {
+                    answer = JsonHelper.JsonSerializerByObj(new { code = 400, msg = ex.Message });
+                }
+                byte[] reply = Encoding.UTF8.GetBytes(answer);
                 context.Response.ContentType = "application/json";
                 context.Response.OutputStream.Write(reply, 0, reply.Length);
                 context.Response.Close();
@@ -62,6 +83,10 @@ namespace MiraVex.Stubs
 
         private string Answer(string path, string body)
         {
+            if (path == new Uri(S_PeltaroZyPubPCMsg._URL).AbsolutePath)
+            {
+                return Collect(body);
+            }
             if (path != new Uri(S_GetDeviceMediaUrl._URL).AbsolutePath)
             {
                 return "{\"code\":404,\"msg\":\"no such endpoint\"}";
@@ -78,6 +103,25 @@ namespace MiraVex.Stubs
                 return "{\"code\":1001,\"msg\":\"unknown device\"}";
             }
             return JsonHelper.JsonSerializerByObj(new { code = 0, msg = "ok", data = new { url = XXTeaHelper.Encrypt(location, NetConfig.appsecret) } });
+        }
+
+        private string Collect(string body)
+        {
+            if (RefuseCollect)
+            {
+                return "{\"code\":503,\"msg\":\"collect refused\"}";
+            }
+            using (Aes aes = Aes.Create())
+            using (ICryptoTransform decryptor = aes.CreateDecryptor(Encoding.UTF8.GetBytes(NetConfig.yuntaoKey), Encoding.UTF8.GetBytes(NetConfig.yuntaoSec)))
+            {
+                byte[] data = Convert.FromBase64String(body);
+                foreach (JObject record in JArray.Parse(Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 0, data.Length))))
+                {
+                    Collected.Enqueue(record);
+                    Console.WriteLine("collected: " + record.ToString(Newtonsoft.Json.Formatting.None));
+                }
+            }
+            return "{\"code\":0,\"msg\":\"ok\"}";
         }
 
         /// <summary>
@@ -104,7 +148,8 @@ namespace MiraVex.Stubs
 
         public static void Main(string[] args)
         {
-            var service = new CloudService(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt"));
+            string devicesFile = args.FirstOrDefault(a => !a.StartsWith("--")) ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt");
+            var service = new CloudService(devicesFile) { RefuseCollect = args.Contains("--refuse-collect") };
             service.Start();
             Console.WriteLine("cloud stand-in listening on " + NetConfig.BaseURLs);
             Thread.Sleep(Timeout.Infinite);

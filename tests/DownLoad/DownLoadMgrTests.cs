@@ -13,7 +13,7 @@ namespace MiraVex.Tests.DownLoad
         {
             byte[] content = Enumerable.Range(0, 300000).Select(i => (byte)i).ToArray();
             string path = Path.GetTempFileName();
-            using (var server = new LocalHttpServer(content))
+            var server = new LocalHttpServer(content);
             using (var completed = new ManualResetEventSlim())
             {
                 long lastReceived = 0;

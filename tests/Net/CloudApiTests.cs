@@ -23,15 +23,6 @@ namespace MiraVex.Tests.Net
             NetModelRegister.Init();
         }
 
-        private static CloudService StartCloud()
-        {
-            string devices = Path.GetTempFileName();
-            File.WriteAllText(devices, "cam001=/clips/cam001.y4m\n");
-            var cloud = new CloudService(devices);
-            cloud.Start();
-            return cloud;
-        }
-
         /// <summary>Requests a media URL as the program does and returns what the listener got.</summary>
         private static object RequestMediaUrl(string url, string deviceCode)
         {
@@ -53,26 +44,22 @@ namespace MiraVex.Tests.Net
         [Fact]
         public void MediaUrlOfKnownDeviceArrivesDecryptedWithSenderArgs()
         {
-            using (StartCloud())
-            {
-                var args = Assert.IsType<object[]>(RequestMediaUrl(S_GetDeviceMediaUrl._URL, "cam001"));
-                var reply = Assert.IsType<S_GetDeviceMediaUrl>(args[0]);
-                Assert.Equal(0, reply.code);
-                Assert.Equal("/clips/cam001.y4m", reply.data.url);
-                Assert.Equal(200, reply.statusCode);
-                Assert.Equal("pane 2", args[1]);
-            }
+            Assert.NotNull(TestCloud.Service);
+            var args = Assert.IsType<object[]>(RequestMediaUrl(S_GetDeviceMediaUrl._URL, "cam001"));
+            var reply = Assert.IsType<S_GetDeviceMediaUrl>(args[0]);
+            Assert.Equal(0, reply.code);
+            Assert.Equal("/clips/cam001.y4m", reply.data.url);
+            Assert.Equal(200, reply.statusCode);
+            Assert.Equal("pane 2", args[1]);
         }
 
         [Fact]
         public void UnknownDeviceAndUnreachableServerGiveErrorsOfTheBoundType()
         {
-            using (StartCloud())
-            {
-                var unknown = (S_GetDeviceMediaUrl)((object[])RequestMediaUrl(S_GetDeviceMediaUrl._URL, "nobody"))[0];
-                Assert.NotEqual(0, unknown.code);
-                Assert.Null(unknown.data);
-            }
+            Assert.NotNull(TestCloud.Service);
+            var unknown = (S_GetDeviceMediaUrl)((object[])RequestMediaUrl(S_GetDeviceMediaUrl._URL, "nobody"))[0];
+            Assert.NotEqual(0, unknown.code);
+            Assert.Null(unknown.data);
             var unreachable = Assert.IsType<S_GetDeviceMediaUrl>(((object[])RequestMediaUrl("http://127.0.0.1:9/media", "cam001"))[0]);
             Assert.Equal(-1, unreachable.code);
             Assert.False(string.IsNullOrEmpty(unreachable.msg));
@@ -81,49 +68,45 @@ namespace MiraVex.Tests.Net
         [Fact]
         public void SignedRequestCarriesEncryptedParamsAndItsSignature()
         {
-            using (var server = new LocalHttpServer("{\"code\":0,\"msg\":\"ok\"}"))
+            var server = new LocalHttpServer("{\"code\":0,\"msg\":\"ok\"}");
+            HttpMgr.accessToken = "token-1";
+            try
             {
-                HttpMgr.accessToken = "token-1";
-                try
-                {
-                    HttpMgr.SendPost("signedProbe", server.Url, new Dictionary<string, string> { { "deviceCode", "cam001" } });
-                    Assert.True(server.Requests.TryTake(out var request, 30000));
-                    var form = request.body.Split('&').ToDictionary(p => p.Split('=')[0], p => p.Substring(p.IndexOf('=') + 1));
-                    Assert.Equal(NetConfig.appId, form["appId"]);
-                    Assert.Equal(NetConfig.apiVersion, form["version"]);
-                    Assert.Equal(NetConfig.clientType, form["clientType"]);
-                    Assert.Equal(HmacSHAHelper.HmacSHA256ToString(form["params"] + NetConfig.appId + NetConfig.apiVersion + "3", NetConfig.appsecret), form["signature"]);
-                    string plain = XXTeaHelper.Decrypt(form["params"], NetConfig.appsecret);
-                    Assert.StartsWith("deviceCode=cam001&appVersion=" + NetConfig.appVersion + "&", plain);
-                    Assert.Contains("&appId=" + NetConfig.appId + "&", plain);
-                    Assert.EndsWith("&accessToken=token-1", plain);
-                }
-                finally
-                {
-                    HttpMgr.accessToken = null;
-                }
+                HttpMgr.SendPost("signedProbe", server.Url, new Dictionary<string, string> { { "deviceCode", "cam001" } });
+                Assert.True(server.Requests.TryTake(out var request, 30000));
+                var form = request.body.Split('&').ToDictionary(p => p.Split('=')[0], p => p.Substring(p.IndexOf('=') + 1));
+                Assert.Equal(NetConfig.appId, form["appId"]);
+                Assert.Equal(NetConfig.apiVersion, form["version"]);
+                Assert.Equal(NetConfig.clientType, form["clientType"]);
+                Assert.Equal(HmacSHAHelper.HmacSHA256ToString(form["params"] + NetConfig.appId + NetConfig.apiVersion + "3", NetConfig.appsecret), form["signature"]);
+                string plain = XXTeaHelper.Decrypt(form["params"], NetConfig.appsecret);
+                Assert.StartsWith("deviceCode=cam001&appVersion=" + NetConfig.appVersion + "&", plain);
+                Assert.Contains("&appId=" + NetConfig.appId + "&", plain);
+                Assert.EndsWith("&accessToken=token-1", plain);
+            }
+            finally
+            {
+                HttpMgr.accessToken = null;
             }
         }
 
         [Fact]
         public void ReplyWithUpperCaseCodeIsParsedWithTheRequestIdAdded()
         {
-            using (var server = new LocalHttpServer("{\"Code\":0,\"msg\":\"plain\"}"))
-            {
-                var received = new TaskCompletionSource<object>();
-                EventCallBack listener = arg => received.TrySetResult(arg);
-                EventMgr.AddListener("plainProbe", listener);
-                HttpMgr.BindDataType("plainProbe", typeof(S_PeltaroZyPubPCMsg));
-                HttpMgr.SendPostNormal("plainProbe", server.Url, "body as it is");
-                Assert.True(server.Requests.TryTake(out var request, 30000));
-                Assert.Equal("body as it is", request.body);
-                Assert.True(received.Task.Wait(30000));
-                EventMgr.RemoveListener("plainProbe", listener);
-                var reply = Assert.IsType<S_PeltaroZyPubPCMsg>(received.Task.Result);
-                Assert.Equal("plain", reply.msg);
-                Assert.Equal(request.reqId, reply.ri);
-                Assert.Equal(100000, reply.requestTimeOut);
-            }
+            var server = new LocalHttpServer("{\"Code\":0,\"msg\":\"plain\"}");
+            var received = new TaskCompletionSource<object>();
+            EventCallBack listener = arg => received.TrySetResult(arg);
+            EventMgr.AddListener("plainProbe", listener);
+            HttpMgr.BindDataType("plainProbe", typeof(S_PeltaroZyPubPCMsg));
+            HttpMgr.SendPostNormal("plainProbe", server.Url, "body as it is");
+            Assert.True(server.Requests.TryTake(out var request, 30000));
+            Assert.Equal("body as it is", request.body);
+            Assert.True(received.Task.Wait(30000));
+            EventMgr.RemoveListener("plainProbe", listener);
+            var reply = Assert.IsType<S_PeltaroZyPubPCMsg>(received.Task.Result);
+            Assert.Equal("plain", reply.msg);
+            Assert.Equal(request.reqId, reply.ri);
+            Assert.Equal(100000, reply.requestTimeOut);
         }
 
         [Fact]

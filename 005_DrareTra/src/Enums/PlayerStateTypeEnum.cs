@@ -209,6 +209,26 @@ namespace DrareTra.Enums
         /// 传的sdking错误 需要重新检测
         /// </summary>
         CheckSdking = 39,
-  
+
+        // Live-report names (YuntaoReport) of the states above.
+        DeviceNotready = Offline,
+        Playing = Living,
+        Playing_MediaPlayerEncounteredError = MediaPlayerEncounteredError,
+        Playing_d3d11RenderError = D3D11Error,
+        Playing_NoFrame = NoVideoFrame,
+
+        // Live-report states that the players above do not report.
+        PlayBegin = 40,
+        Unknown = 41,
+        Connection = 42,
+        GetMediaUrlError = 43,
+        Playing_P2pConnecting = 44,
+        PlayingRtsp_P2pConnecting = 45,
+        PlayingRtsp_P2pSendError = 46,
+        Playing_TimestampError = 47,
+        Playing_StartPlayError = 48,
+        Playing_WaitForPlayingError = 49,
+        Playing_RtpTimeout = 50,
+        Playing_BrowerInitError = 51,
     }
 }

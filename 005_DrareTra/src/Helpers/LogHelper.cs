@@ -210,7 +210,8 @@ namespace DrareTra.Helpers
 
         /// <summary>
         /// Types not listed take their name cut before the last capital I. For example, SystemInfo
-        /// gives System, HttpInfo gives Http and YunTaoInfo gives YunTao.
+        /// gives System, HttpInfo gives Http and YunTaoInfo gives YunTao; a name with no capital I,
+        /// such as Protocol, is kept whole.
         /// </summary>
         private static string GetModuleFromType(LogType type)
         {
@@ -231,7 +232,8 @@ namespace DrareTra.Helpers
                 case LogType.FunctionInfo:
                     return "InterFace";
                 default:
-                    return type.ToString().Substring(0, type.ToString().LastIndexOf("I"));
+                    int infoAt = type.ToString().LastIndexOf("I");
+                    return infoAt > 0 ? type.ToString().Substring(0, infoAt) : type.ToString();
             }
         }
 
@@ -281,7 +283,7 @@ namespace DrareTra.Helpers
         public static string EncrptLogContent(string httpUrl, string result)
         {
             string enMsg = result;
-            httpUrl = httpUrl.Replace("https://", "");
+            httpUrl = httpUrl.Replace("https://", "").Replace("http://", "");
             string perHttpUrl = httpUrl.Substring(httpUrl.IndexOf("/"));
             try
             {

@@ -577,7 +577,7 @@ namespace DrareTra.Helpers
         //清晰铺满窗口
         public static ResolutionTypeEnum defaultSettingResolution;
         public static string mobileName;
-        public static string baseUrl;
+        public static string baseUrl = NetConfig.yuntaoBaseUrl;
         public static UserInfor playInfo;
 
     }

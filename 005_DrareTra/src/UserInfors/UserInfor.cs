@@ -12,7 +12,7 @@ namespace DrareTra.UserInfors
         public string ddns;
         /// <summary>A number as text.</summary>
         public string deviceSource;
-        public string fwVersion;
+        public string fwVersion = "";
         public int resolution;
         public string treeType;
         public bool onlineStatus;

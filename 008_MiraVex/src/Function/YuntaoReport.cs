@@ -339,7 +339,7 @@ namespace MiraVex.Function
                         // The same summary goes to both the console and the INFO log; the entries
                         // are not removed, so the uid keeps its times for the next attempt.
                         Console.WriteLine(playInfo?.uid + "实时视频播放Total耗时：" + dtC + "秒——" + dtEnd[playInfo?.uid].playStateTimeContent);
-                        LogHelper.WriteLog(playInfo?.uid + "实时视频播放Total耗时：" + dtC + "秒——" + dtEnd[playInfo?.uid].playStateTimeContent, LogType.INFO);
+                        LogHelper.WriteLog(playInfo?.uid + "实时视频播放Total耗时：" + dtC + "秒——" + dtEnd[playInfo?.uid].playStateTimeContent, LogType.Info);
                         return;
                     }
                 case PlayerStateTypeEnum.GetMediaUrlError:

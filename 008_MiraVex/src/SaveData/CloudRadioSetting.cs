@@ -94,11 +94,11 @@ namespace MiraVex.SaveData
                 //此处设置为信息安全责任地址链接（link：授权声明）;如果为空，则设置不显示
                 AuthorizedLink = GetXMLNodeStringValue(doc, "/cloudRadioSettings/add[@key='AuthorizedLink']");
 
-                LogHelper.WriteLog("信息安全责任地址：" + AuthorizedLink, LogType.INFO);
+                LogHelper.WriteLog("信息安全责任地址：" + AuthorizedLink, LogType.Info);
             }
             catch (Exception ex)
             {
-                LogHelper.WriteLog("读取CloudRadioConfig配置异常：" + ex.ToString(), LogType.ERROR);
+                LogHelper.WriteLog("读取CloudRadioConfig配置异常：" + ex.ToString(), LogType.Error);
             }
         }
 

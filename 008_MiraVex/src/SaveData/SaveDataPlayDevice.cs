@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using DrareTra.Enums;
-using DrareTra.Utility;
 
 namespace MiraVex.SaveData
 {
@@ -64,9 +63,8 @@ namespace MiraVex.SaveData
 
         public List<string> allPlays = new List<string>();
         /// <summary>
-        /// A negative index blanks every slot and then writes slot 0. An index past the end appends
-        /// at the next free position, not at pIndex. For example, with 2 slots, index 5 stores the
-        /// code at index 2.
+        /// A negative index blanks every slot and then writes slot 0. An index past the end first
+        /// adds empty slots up to pIndex, so the code is stored at pIndex.
         /// </summary>
         public void SetPlayDevice(int pIndex, string pDeviceCode)
         {
@@ -78,6 +76,10 @@ namespace MiraVex.SaveData
 
             if (pIndex >= allPlays.Count)
             {
+                while (allPlays.Count < pIndex)
+                {
+                    allPlays.Add(string.Empty);
+                }
                 allPlays.Add(pDeviceCode);
             }
             else

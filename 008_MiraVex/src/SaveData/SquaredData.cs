@@ -1,4 +1,3 @@
-using DrareTra.BusinessDomain;
 
 namespace MiraVex.SaveData
 {

@@ -1,5 +1,4 @@
 using MiraVex;
-using DrareTra.Utility;
 using DrareTra.Enums;
 using MiraVex.SaveData;
 using DrareTra.Helpers;
