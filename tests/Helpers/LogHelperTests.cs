@@ -15,7 +15,15 @@ namespace MiraVex.Tests.Helpers
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", DateTime.Now.ToString("yyyyMMdd") + suffix + ".txt");
             for (int i = 0; i < 100; i++)
             {
-                string content = File.Exists(file) ? File.ReadAllText(file) : "";
+                string content = "";
+                if (File.Exists(file))
+                {
+                    // Shared as the writer shares it, so reading never makes a write fail.
+                    using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    {
+                        content = reader.ReadToEnd();
+                    }
+                }
                 int at = content.IndexOf(text, StringComparison.Ordinal);
                 if (at >= 0)
                 {
