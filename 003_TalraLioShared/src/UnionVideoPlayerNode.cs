@@ -293,14 +293,14 @@ public class UnionVideoPlayerNode : IDisposable
 	/// conversion used for the other string parameters.
 	/// </summary>
 	[DllImport("UniPCMediaPlayer.dll", EntryPoint = "UMPTakeSnapshot", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
-	public static extern int c_takeSnapshot(IntPtr uvpn, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "TalraLio.Shared.UTF8Marshaler")] string name);
+	public static extern int c_takeSnapshot(IntPtr uvpn, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "MiraVex.UTF8Marshaler")] string name);
 
 	/// <summary>
 	/// The recording file name is marshalled the same way as the snapshot name, through
 	/// UTF8Marshaler.
 	/// </summary>
 	[DllImport("UniPCMediaPlayer.dll", EntryPoint = "UMPStartRecord", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
-	public static extern int c_startRecord(IntPtr uvpn, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "TalraLio.Shared.UTF8Marshaler")] string file_name);
+	public static extern int c_startRecord(IntPtr uvpn, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "MiraVex.UTF8Marshaler")] string file_name);
 
 	[DllImport("UniPCMediaPlayer.dll", EntryPoint = "UMPStopRecord", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	public static extern int c_stopRecord(IntPtr uvpn);
@@ -595,9 +595,9 @@ public class UnionVideoPlayerNode : IDisposable
 
 	public int setTextWatermark(string text, UMP_WATERMARK_SCREEN_CORNER screenCorner, UMP_WATERMARK_COLOR color, int fontSize)
 	{
-		// The text goes out as UTF-8 bytes rather than an ANSI string. A null text throws from
-		// Encoding.GetBytes before the native call.
-		return c_setTextWatermark(m_uvpn, System.Text.Encoding.UTF8.GetBytes(text), screenCorner, color, fontSize);
+		// The text goes out as NUL-terminated UTF-8 bytes rather than an ANSI string. A null text
+		// throws from Encoding.GetBytes before the native call.
+		return c_setTextWatermark(m_uvpn, System.Text.Encoding.UTF8.GetBytes(text + "\0"), screenCorner, color, fontSize);
 	}
 
 	public int takeSnapshot(string name)

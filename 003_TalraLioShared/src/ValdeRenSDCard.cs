@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using MiraVex.Sdk;
 
 namespace TalraLio.Shared
 {
@@ -15,13 +16,13 @@ namespace TalraLio.Shared
         /// unbalance the stack on return.
         /// </summary>
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_create_SDCard", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern IntPtr c_ValdeRen_create_SDCard(string deviceUid, VALDEREN_GET_MODE mode, IntPtr windowHandle, VALDEREN_DECODE decode);
+        public static extern IntPtr c_ValdeRen_create_SDCard(string deviceUid, KJUNI_GET_MODE mode, IntPtr windowHandle, KJUNI_DECODE decode);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_SDCard_set_user_delagate", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_SDCard_set_user_delagate(IntPtr Handle, IntPtr userdata, VALDEREN_USER_DELEGATE getUrlGelegate);
+        public static extern void c_ValdeRen_SDCard_set_user_delagate(IntPtr Handle, IntPtr userdata, KJUNI_USER_DELEGATE getUrlGelegate);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_SDCard_set_eventcallback", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_SDCard_set_eventcallback(IntPtr Handle, IntPtr userdata, VALDEREN_EVENT_CALLBACK eventCallBack);
+        public static extern void c_ValdeRen_SDCard_set_eventcallback(IntPtr Handle, IntPtr userdata, KJUNI_EVENT_CALLBACK eventCallBack);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_send_SDCard_vod_command", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_send_SDCard_vod_command(IntPtr Handle, VALDEREN_SD_VOD vod, string time_pos);
+        public static extern void c_ValdeRen_send_SDCard_vod_command(IntPtr Handle, KJUNI_SD_VOD vod, string time_pos);
         /// <summary>
         /// This begin_time, and the record and snapshot paths below, go through the custom
         /// marshaler named in the attribute. The other string parameters use the CharSet.Ansi
@@ -29,9 +30,9 @@ namespace TalraLio.Shared
         /// expects.
         /// </summary>
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_start_single_SDCard_stream", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_start_single_SDCard_stream(IntPtr Handle, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "TalraLio.Shared.UTF8Marshaler")] string begin_time);
+        public static extern void c_ValdeRen_start_single_SDCard_stream(IntPtr Handle, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "MiraVex.UTF8Marshaler")] string begin_time);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_start_continuous_SDCard_stream", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_start_continuous_SDCard_stream(IntPtr Handle, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "TalraLio.Shared.UTF8Marshaler")] string begin_time);
+        public static extern void c_ValdeRen_start_continuous_SDCard_stream(IntPtr Handle, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "MiraVex.UTF8Marshaler")] string begin_time);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_request_download_single_SDCard_stream", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
         public static extern IntPtr c_ValdeRen_request_download_single_SDCard_stream(IntPtr Handle, string begin_time);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_stop_SDCard_stream", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
@@ -53,42 +54,42 @@ namespace TalraLio.Shared
         /// SD-card module, and the wrapper methods pass it explicitly anyway.
         /// </summary>
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_start_record", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_start_record_SDCard(IntPtr Handle, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "TalraLio.Shared.UTF8Marshaler")] string path, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern void c_ValdeRen_start_record_SDCard(IntPtr Handle, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "MiraVex.UTF8Marshaler")] string path, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_stop_record", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_stop_record_SDCard(IntPtr Handle, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern void c_ValdeRen_stop_record_SDCard(IntPtr Handle, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_take_snapshot", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_take_snapshot_SDCard(IntPtr Handle, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "TalraLio.Shared.UTF8Marshaler")] string path, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern void c_ValdeRen_take_snapshot_SDCard(IntPtr Handle, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "MiraVex.UTF8Marshaler")] string path, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_set_volume", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_set_volume_SDCard(IntPtr Handle, float volunme, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern void c_ValdeRen_set_volume_SDCard(IntPtr Handle, float volunme, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_get_volume", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern float c_ValdeRen_get_volume_SDCard(IntPtr Handle, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern float c_ValdeRen_get_volume_SDCard(IntPtr Handle, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_get_player_states", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern int c_ValdeRen_get_player_states_SDCard(IntPtr Handle, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern int c_ValdeRen_get_player_states_SDCard(IntPtr Handle, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_set_window_size", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern int c_ValdeRen_set_window_size_SDCard(IntPtr Handle, int width, int height, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern int c_ValdeRen_set_window_size_SDCard(IntPtr Handle, int width, int height, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_set_speed", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern int c_ValdeRen_set_speed_SDCard(IntPtr Handle, float speed, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern int c_ValdeRen_set_speed_SDCard(IntPtr Handle, float speed, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         /// <summary>
         /// The bool return uses default marshaling as a 4-byte Win32 BOOL, so the native function
         /// must return a 32-bit value.
         /// </summary>
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_isplaying", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern bool c_ValdeRen_isplaying_SDCard(IntPtr Handle, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern bool c_ValdeRen_isplaying_SDCard(IntPtr Handle, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_get_current_position", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern Int64 c_ValdeRen_get_current_position_SDCard(IntPtr Handle, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern Int64 c_ValdeRen_get_current_position_SDCard(IntPtr Handle, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_start", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern int c_ValdeRen_start(IntPtr Handle, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern int c_ValdeRen_start(IntPtr Handle, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_step_play", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern int c_ValdeRen_step_play_SDCard(IntPtr Handle, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern int c_ValdeRen_step_play_SDCard(IntPtr Handle, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_set_scaling_mode", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_set_scaling_mode(IntPtr Handle, int mode, VALDEREN_MODULE module = VALDEREN_MODULE.ValdeRen_SDCard);
+        public static extern void c_ValdeRen_set_scaling_mode(IntPtr Handle, int mode, KJUNI_MODULE module = KJUNI_MODULE.KJuni_SDCard);
 
         /// <summary>
         /// IntPtr.Zero means there is no native object, either because creation failed or because
         /// Dispose has run.
         /// </summary>
         public IntPtr m_handle = IntPtr.Zero;
-        public ValdeRenSDCard(string deviceUid, VALDEREN_GET_MODE mode, IntPtr windowHandle, VALDEREN_DECODE decode)
+        public ValdeRenSDCard(string deviceUid, KJUNI_GET_MODE mode, IntPtr windowHandle, KJUNI_DECODE decode)
         {
             // A zero result is not reported; the object then silently ignores every later call.
             m_handle = c_ValdeRen_create_SDCard(deviceUid, mode, windowHandle, decode);
@@ -99,7 +100,7 @@ namespace TalraLio.Shared
         /// for as long as callbacks can arrive. The marshaled function pointer does not keep the
         /// managed delegate alive.
         /// </summary>
-        public void setDelegate(IntPtr userdata, VALDEREN_USER_DELEGATE kjdelegate)
+        public void setDelegate(IntPtr userdata, KJUNI_USER_DELEGATE kjdelegate)
         {
             SafeAction(()=>
             {
@@ -110,7 +111,7 @@ namespace TalraLio.Shared
         /// <summary>
         /// The same delegate lifetime rule applies to the event callback.
         /// </summary>
-        public void setEventCallBack(IntPtr userdata, VALDEREN_EVENT_CALLBACK kjeventcallback)
+        public void setEventCallBack(IntPtr userdata, KJUNI_EVENT_CALLBACK kjeventcallback)
         {
             SafeAction(() =>
             {
@@ -118,7 +119,7 @@ namespace TalraLio.Shared
             });
         }
 
-        public void send_SDCard_vod_command(VALDEREN_SD_VOD vod, string  time_pos)
+        public void send_SDCard_vod_command(KJUNI_SD_VOD vod, string  time_pos)
         {
             SafeAction(() =>
             {
@@ -236,7 +237,7 @@ namespace TalraLio.Shared
         {
             SafeAction(() =>
             {
-                c_ValdeRen_start_record_SDCard(m_handle, filepath, VALDEREN_MODULE.ValdeRen_SDCard);
+                c_ValdeRen_start_record_SDCard(m_handle, filepath, KJUNI_MODULE.KJuni_SDCard);
             });
         }
 
@@ -244,7 +245,7 @@ namespace TalraLio.Shared
         {
             SafeAction(() =>
             {
-                c_ValdeRen_stop_record_SDCard(m_handle, VALDEREN_MODULE.ValdeRen_SDCard);
+                c_ValdeRen_stop_record_SDCard(m_handle, KJUNI_MODULE.KJuni_SDCard);
             });
         }
 
@@ -252,7 +253,7 @@ namespace TalraLio.Shared
         {
             SafeAction(() =>
             {
-                c_ValdeRen_take_snapshot_SDCard(m_handle, filepath, VALDEREN_MODULE.ValdeRen_SDCard);
+                c_ValdeRen_take_snapshot_SDCard(m_handle, filepath, KJUNI_MODULE.KJuni_SDCard);
             });
         }
 
@@ -260,7 +261,7 @@ namespace TalraLio.Shared
         {
             SafeAction(() =>
             {
-                c_ValdeRen_set_volume_SDCard(m_handle, volume, VALDEREN_MODULE.ValdeRen_SDCard);
+                c_ValdeRen_set_volume_SDCard(m_handle, volume, KJUNI_MODULE.KJuni_SDCard);
             });
         }
 
@@ -273,7 +274,7 @@ namespace TalraLio.Shared
             float res = 0;
             SafeAction(() =>
             {
-                res = c_ValdeRen_get_volume_SDCard(m_handle, VALDEREN_MODULE.ValdeRen_SDCard);
+                res = c_ValdeRen_get_volume_SDCard(m_handle, KJUNI_MODULE.KJuni_SDCard);
             });
 
             return res;
@@ -283,7 +284,7 @@ namespace TalraLio.Shared
         {
             SafeAction(() =>
             {
-                c_ValdeRen_set_scaling_mode(m_handle, mode, VALDEREN_MODULE.ValdeRen_SDCard);
+                c_ValdeRen_set_scaling_mode(m_handle, mode, KJUNI_MODULE.KJuni_SDCard);
             });
         }
 
@@ -295,7 +296,7 @@ namespace TalraLio.Shared
             Int64 res = 0;
             SafeAction(() =>
             {
-                res = c_ValdeRen_get_current_position_SDCard(m_handle, VALDEREN_MODULE.ValdeRen_SDCard);
+                res = c_ValdeRen_get_current_position_SDCard(m_handle, KJUNI_MODULE.KJuni_SDCard);
             });
 
             return res;
@@ -306,7 +307,7 @@ namespace TalraLio.Shared
             bool res = false;
             SafeAction(() =>
             {
-                res = c_ValdeRen_isplaying_SDCard(m_handle, VALDEREN_MODULE.ValdeRen_SDCard);
+                res = c_ValdeRen_isplaying_SDCard(m_handle, KJUNI_MODULE.KJuni_SDCard);
             });
 
             return res;
@@ -320,7 +321,7 @@ namespace TalraLio.Shared
             int res = 0;
             SafeAction(() =>
             {
-                res = c_ValdeRen_set_window_size_SDCard(m_handle, width, height, VALDEREN_MODULE.ValdeRen_SDCard);
+                res = c_ValdeRen_set_window_size_SDCard(m_handle, width, height, KJUNI_MODULE.KJuni_SDCard);
             });
 
             return res;
@@ -335,7 +336,7 @@ namespace TalraLio.Shared
             int res = 0;
             SafeAction(() =>
             {
-                res = c_ValdeRen_get_player_states_SDCard(m_handle, VALDEREN_MODULE.ValdeRen_SDCard);
+                res = c_ValdeRen_get_player_states_SDCard(m_handle, KJUNI_MODULE.KJuni_SDCard);
             });
 
             return res;

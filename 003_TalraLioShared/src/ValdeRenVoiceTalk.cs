@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using MiraVex.Sdk;
 
 namespace TalraLio.Shared
 {
@@ -11,11 +12,11 @@ namespace TalraLio.Shared
     public class ValdeRenVoiceTalk : IDisposable
     {
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_create_voice_talk", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern IntPtr c_ValdeRen_create_voice_talk(string deviceUid, VALDEREN_GET_MODE mode);
+        public static extern IntPtr c_ValdeRen_create_voice_talk(string deviceUid, KJUNI_GET_MODE mode);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_voice_talk_set_user_delagate", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_voice_talk_set_user_delagate(IntPtr Handle, IntPtr userdata, VALDEREN_USER_DELEGATE getParamsGelegate);
+        public static extern void c_ValdeRen_voice_talk_set_user_delagate(IntPtr Handle, IntPtr userdata, KJUNI_USER_DELEGATE getParamsGelegate);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_PTZ_control_set_eventcallback", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
-        public static extern void c_ValdeRen_voice_talk_set_eventcallback(IntPtr Handle, IntPtr userdata, VALDEREN_EVENT_CALLBACK eventCallBack);
+        public static extern void c_ValdeRen_voice_talk_set_eventcallback(IntPtr Handle, IntPtr userdata, KJUNI_EVENT_CALLBACK eventCallBack);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_destroy_voice_talk", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
         public static extern void c_ValdeRen_destroy_voice_talk(IntPtr Handle);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_start_voice_talk", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
@@ -40,7 +41,7 @@ namespace TalraLio.Shared
         /// </summary>
         public IntPtr m_handle = IntPtr.Zero;
 
-        public ValdeRenVoiceTalk(string deviceUid, VALDEREN_GET_MODE mode)
+        public ValdeRenVoiceTalk(string deviceUid, KJUNI_GET_MODE mode)
         {
             // A zero result is not reported; the guarded methods then do nothing.
             m_handle = c_ValdeRen_create_voice_talk(deviceUid, mode);
@@ -49,13 +50,13 @@ namespace TalraLio.Shared
         /// If the native side stores the callback, the caller must keep the delegate referenced for
         /// as long as callbacks can arrive.
         /// </summary>
-        public void setDelegate(IntPtr userdata, VALDEREN_USER_DELEGATE kjdelegate)
+        public void setDelegate(IntPtr userdata, KJUNI_USER_DELEGATE kjdelegate)
         {
             if (IntPtr.Zero == m_handle) return;
             c_ValdeRen_voice_talk_set_user_delagate(m_handle, userdata, kjdelegate);
         }
 
-        public void setEventCallBack(IntPtr userdata, VALDEREN_EVENT_CALLBACK kjeventcallback)
+        public void setEventCallBack(IntPtr userdata, KJUNI_EVENT_CALLBACK kjeventcallback)
         {
             if (IntPtr.Zero == m_handle) return;
             c_ValdeRen_voice_talk_set_eventcallback(m_handle, userdata, kjeventcallback);

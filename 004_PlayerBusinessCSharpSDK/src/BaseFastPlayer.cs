@@ -1,5 +1,6 @@
 using TalraLio;
 using TalraLio.Shared;
+using UMPState = TalraLio.Shared.UnionVideoPlayerNode.UMPState;
 using PlayerBusinessCSharpSDK.BusinessPlayers.FastPlayerWrapper;
 using System;
 
@@ -68,7 +69,7 @@ namespace PlayerBusinessCSharpSDK
                 return;
             }
             // Pause acts as a toggle: a paused player is resumed and any other state is paused.
-            if (player.GetState() == (int)FastPlayerPlayState.PAUSED)
+            if (player.GetState() == (int)UMPState.UMP_STATE_PAUSED)
             {
                 player.Resume();
             }
@@ -194,7 +195,7 @@ namespace PlayerBusinessCSharpSDK
             {
                 return -1;
             }
-            return player.SetTextWatermark(textWatermark, TalraLio.Shared.UnionVideoPlayerNode.UMP_WATERMARK_SCREEN_CORNER.UMP_WATERMARK_SCREEN_CORNER_TOP_RIGHT, TalraLio.Shared.UnionVideoPlayerNode.UMP_WATERMARK_COLOR.UMP_WATERMARK_COLOR_RED, fontSize);
+            return player.SetTextWatermark(textWatermark, TalraLio.Shared.UnionVideoPlayerNode.UMP_WATERMARK_SCREEN_CORNER.UMP_WATERMARK_TOP_RIGHT, TalraLio.Shared.UnionVideoPlayerNode.UMP_WATERMARK_COLOR.UMP_WATERMARK_COLOR_RED, fontSize);
         }
 
         public virtual bool VideoTakeSnapShot(string path, string name)

@@ -1,5 +1,6 @@
 using TalraLio;
-using TalraLio.KJLog;
+using MiraVex.Sdk;
+using UMPState = TalraLio.Shared.UnionVideoPlayerNode.UMPState;
 using PlayerBusinessCSharpSDK.BusinessPlayers.FastPlayerWrapper;
 using System;
 using System.Timers;
@@ -107,14 +108,14 @@ namespace PlayerBusinessCSharpSDK.BusinessPlayers
                     }
                     break;
                 case KJUNI_SDCARD_STATUS.UMP_MSG_STATE_CHANGED:
-                    switch ((FastPlayerPlayState)arg2)
+                    switch ((UMPState)arg2)
                     {
-                        case FastPlayerPlayState.STOPPED:
+                        case UMPState.UMP_STATE_STOPPED:
                             timerPos.Stop();
                             PlayerStateChanged?.Invoke(PlayerStateTypeEnum.PlayEnd);
                             BusinessCallback?.Invoke("PlayEnded", null);
                             break;
-                        case FastPlayerPlayState.PLAYING:
+                        case UMPState.UMP_STATE_STARTED:
                             PlayerStateChanged?.Invoke(PlayerStateTypeEnum.Play);
                             break;
                     }

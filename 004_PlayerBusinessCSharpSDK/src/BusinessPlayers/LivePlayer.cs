@@ -1,4 +1,6 @@
 using TalraLio;
+using MiraVex.Sdk;
+using UMPState = TalraLio.Shared.UnionVideoPlayerNode.UMPState;
 using PlayerBusinessCSharpSDK.BusinessPlayers.FastPlayerWrapper;
 using System;
 using System.Collections.Generic;
@@ -68,19 +70,19 @@ namespace PlayerBusinessCSharpSDK.BusinessPlayers
                     }
                     break;
                 case KJUNI_SDCARD_STATUS.UMP_MSG_STATE_CHANGED:
-                    Console.WriteLine(string.Format("FastPlayerEventCallback——UMP_MSG_STATE_CHANGED——{0}",(FastPlayerPlayState)(int)arg2));
-                    switch ((FastPlayerPlayState)arg2)
+                    Console.WriteLine(string.Format("FastPlayerEventCallback——UMP_MSG_STATE_CHANGED——{0}",(UMPState)(int)arg2));
+                    switch ((UMPState)arg2)
                     {
                         // These states raise no event here; a playing stream is reported through
                         // BUFFER_IN and FIRST_IFRAME_ARRIVE instead.
-                        case FastPlayerPlayState.STOPPED:
-                        case FastPlayerPlayState.COMPLETED:
-                        case FastPlayerPlayState.PLAYING:
+                        case UMPState.UMP_STATE_STOPPED:
+                        case UMPState.UMP_STATE_COMPLETED:
+                        case UMPState.UMP_STATE_STARTED:
                             break;
-                        case FastPlayerPlayState.ERROR:
+                        case UMPState.UMP_STATE_ERROR:
                             PlayerStateChanged?.Invoke(PlayerStateTypeEnum.StopError);
                             break;
-                        case FastPlayerPlayState.PAUSED:
+                        case UMPState.UMP_STATE_PAUSED:
                             PlayerStateChanged?.Invoke(PlayerStateTypeEnum.PlayPaused);
                             break;
                     }

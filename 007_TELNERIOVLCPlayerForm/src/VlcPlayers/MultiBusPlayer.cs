@@ -88,7 +88,7 @@ namespace TELNERIO.VLCPlayerForm.VlcPlayers
             _player?.Pause();
         }
 
-        public void Reset(PlayType type= PlayType.LOCAL_VIDEOORAUDIO)
+        public void Reset(PlayType type= PlayType.Live)
         {
             InitPlayer(ConvertToBusinessType(type));
         }
@@ -122,7 +122,7 @@ namespace TELNERIO.VLCPlayerForm.VlcPlayers
             return false;
         }
 
-        public bool Play(object param, PlayType type = PlayType.LOCAL_VIDEOORAUDIO, bool bReset = true, int is_upload=1)
+        public bool Play(object param, PlayType type = PlayType.Live, bool bReset = true, int is_upload=1)
         {
             try
             {
@@ -320,15 +320,15 @@ namespace TELNERIO.VLCPlayerForm.VlcPlayers
             ConvertToBusinessType(PlayType type)
         {
             // Unlisted play types map to SDK type 3.
-            if (type == PlayType.LOCAL_VIDEOORAUDIO)
+            if (type == PlayType.Live)
             {
                 return (BusPlayer.PlayerBusinessCSharpSDK.PlayerType)0;
             }
-            else if (type == PlayType.RTSP)
+            else if (type == PlayType.LocalRecord)
             {
                 return (BusPlayer.PlayerBusinessCSharpSDK.PlayerType)1;
             }
-            else if (type == PlayType.P2P)
+            else if (type == PlayType.SDCard)
             {
                 return (BusPlayer.PlayerBusinessCSharpSDK.PlayerType)2;
             }

@@ -25,6 +25,10 @@ namespace MiraVex.Sdk
         /// <summary>
         /// websocket请求方式
         /// </summary>
-        KJUNI_WEBSOCKET = 8
+        KJUNI_WEBSOCKET = 8,
+        /// <summary>
+        /// 只取录像文件（SD卡回放）
+        /// </summary>
+        KJUNI_FILE_ONLY
     }
 }

@@ -21,6 +21,9 @@ namespace MiraVex.Sdk
         UMP_MSG_BUFFERING_START = 6, 	 //正在缓冲中...
         UMP_MSG_BUFFERING_END = 7, 	 //缓冲结束
         UMP_MSG_BUFFERING_UPDATE = 8,    //返回当前的缓冲数据 arg1:缓冲进度(0-100), arg2:缓冲速度
-        UMP_MSG_VIDEO_RENDERING_START = 9  //视频渲染开始
+        UMP_MSG_VIDEO_RENDERING_START = 9,  //视频渲染开始
+        UMP_MSG_FIRST_IFRAME_ARRIVE = UMP_MSG_VIDEO_RENDERING_START,
+        UMP_MSG_BUFFER_IN = UMP_MSG_BUFFERING_END,
+        UMP_MSG_SDCARD_ERROR = 10,  // SD-card stream failed, arg1 the device's error code
     }
 }

@@ -75,7 +75,7 @@ namespace PlayerBusinessCSharpSDK.BusinessPlayers.FastPlayerWrapper
         {
             Environment.GetCommandLineArgs();
 
-            TalraLio.KJUNI_CONFIG kJUNI_CONFIG = new TalraLio.KJUNI_CONFIG()
+            MiraVex.Sdk.KJUNI_CONFIG kJUNI_CONFIG = new MiraVex.Sdk.KJUNI_CONFIG()
             {
                 defaultNum = 8,
                 maxNum = 12,

@@ -8,22 +8,22 @@ namespace PlayerBusinessCSharpSDK.BusinessPlayers.FastPlayerWrapper
     /// </summary>
     internal class KJuniSDCard : IFastPlayer
     {
-        private TalraLio.KJUNI_USER_DELEGATE _sdCardPlayerNetworkCallback;
-        private TalraLio.KJUNI_EVENT_CALLBACK _sdCardPlayerEventCallback;
-        private TalraLio.Shared.KJuniSDCard _instance;
+        private MiraVex.Sdk.KJUNI_USER_DELEGATE _sdCardPlayerNetworkCallback;
+        private MiraVex.Sdk.KJUNI_EVENT_CALLBACK _sdCardPlayerEventCallback;
+        private TalraLio.Shared.ValdeRenSDCard _instance;
 
         /* true 视频交互状态   */
         private bool _IsPlaying;
 
-        internal KJuniSDCard(string deviceCode, IntPtr hwnd, TalraLio.KJUNI_USER_DELEGATE userDelegate)
+        internal KJuniSDCard(string deviceCode, IntPtr hwnd, MiraVex.Sdk.KJUNI_USER_DELEGATE userDelegate)
         {
-            _instance = new TalraLio.Shared.KJuniSDCard(deviceCode, TalraLio.KJUNI_GET_MODE.FILE_ONLY, hwnd, TalraLio.KJUNI_DECODE.SOFT);
+            _instance = new TalraLio.Shared.ValdeRenSDCard(deviceCode, MiraVex.Sdk.KJUNI_GET_MODE.KJUNI_FILE_ONLY, hwnd, MiraVex.Sdk.KJUNI_DECODE.KJUNI_SW);
             // Held in a field so the delegate stays alive while native code references it.
-            _sdCardPlayerNetworkCallback = new TalraLio.KJUNI_USER_DELEGATE(userDelegate);
+            _sdCardPlayerNetworkCallback = new MiraVex.Sdk.KJUNI_USER_DELEGATE(userDelegate);
             // Hwnd is still zero here because it is assigned only at the end of the constructor,
             // so the delegate and event callback are registered against a zero handle.
             _instance.setDelegate(Hwnd, _sdCardPlayerNetworkCallback);
-            _sdCardPlayerEventCallback = new TalraLio.KJUNI_EVENT_CALLBACK(
+            _sdCardPlayerEventCallback = new MiraVex.Sdk.KJUNI_EVENT_CALLBACK(
                  delegate (IntPtr handle, IntPtr userdata, int what, long arg1, long arg2, string strarg1, string strarg2)
                  {                     
                      // This callback has no extra argument, so IntPtr.Zero is forwarded in its
@@ -119,12 +119,12 @@ namespace PlayerBusinessCSharpSDK.BusinessPlayers.FastPlayerWrapper
 
         internal override void Pause()
         {
-            _instance.send_SDCard_vod_command(TalraLio.KJUNI_SD_VOD.PAUSE, "");
+            _instance.send_SDCard_vod_command(MiraVex.Sdk.KJUNI_SD_VOD.KJUNI_SD_VOD_PAUSE, "");
         }
 
         internal override void Resume()
         {
-            _instance.send_SDCard_vod_command(TalraLio.KJUNI_SD_VOD.RESUME, "");
+            _instance.send_SDCard_vod_command(MiraVex.Sdk.KJUNI_SD_VOD.KJUNI_SD_VOD_KEY_FRAME, "");
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace PlayerBusinessCSharpSDK.BusinessPlayers.FastPlayerWrapper
         /// </summary>
         internal override void Seek(string seekTo)
         {
-            _instance.send_SDCard_vod_command(TalraLio.KJUNI_SD_VOD.SEEK_TIME,
+            _instance.send_SDCard_vod_command(MiraVex.Sdk.KJUNI_SD_VOD.KJUNI_SD_VOD_SEEK,
                 seekTo);
         }
 

@@ -1,0 +1,41 @@
+namespace TalraLio
+{
+    /// <summary>
+    /// Error codes that the media player reports with UMP_MSG_STATE_ERROR (arg1). A status that a
+    /// server answers is -20000 less that status, so 404 is -20404.
+    /// </summary>
+    public enum FastPlayerErrorID
+    {
+        UMP_ERROR_UNKNOWN = -10000,
+        UMP_ERROR_NET = -10001,
+        UMP_ERROR_STATE = -10002,
+        UMP_ERROR_PARAMETER = -10003,
+        UMP_ERROR_UNSUPPORTED = -10004,
+        UMP_ERROR_PERMISSION_DENIED = -10005,
+        UMP_ERROR_SDK_NOT_AUTH = -10006,
+        UMP_ERROR_BUFFER_TOO_SMALL = -10007,
+        UMP_ERROR_RECV_FAIL = -10008,
+        UMP_ERROR_SOCK_RECV = -10009,
+        UMP_ERROR_SOCK_RECV_TIMEOUT = -10010,
+        UMP_ERROR_T_SOCK_READ_BACKEND = -10011,
+        UMP_ERROR_T_SOCK_WRITE_FRONTEND = -10012,
+        UMP_ERROR_SDK_TOO_OLD = -10013,
+        UMP_ERROR_T_TRANCE_PROTOCOL_SDK_TOO_OLD = -10014,
+        UMP_ERROR_MODULE_NOT_FOUND = -10015,
+        UMP_ERROR_CDN_DOMAIN_UNKNOWN = -10016,
+        UMP_ERROR_CDN_DOMAIN_TIMEOUT = -10017,
+        UMP_ERROR_EXIST = -10018,
+        UMP_ERROR_UNINTENDED_EXIT = -10019,
+        UMP_ERROR_EXCEED_SCOPE = -10020,
+        UMP_ERROR_OBJECT_CREATE = -10021,
+        UMP_ERROR_RENDER = -10022,
+        UMP_ERROR_PROTOCOL_RESPONSE_CODE = -10023,
+        UMP_ERROR_MSIP_NO_FOUND = -10024,
+        UMP_ERROR_SERVER_400 = -20400,
+        UMP_ERROR_SERVER_401 = -20401,
+        UMP_ERROR_SERVER_403 = -20403,
+        UMP_ERROR_SERVER_404 = -20404,
+        UMP_ERROR_SERVER_553 = -20553,
+        UMP_ERROR_SERVER_554 = -20554
+    }
+}

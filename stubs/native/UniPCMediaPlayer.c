@@ -1,0 +1,511 @@
+/* Stand-in for UniPCMediaPlayer.dll (README, "Stand-ins"): the media player that 003's
+ * UnionVideoPlayerNode binds. It hands on to Debian's libvlc: the data source plays into the X11
+ * window given as render target, and libvlc's events come back as the UMP messages and UMPState
+ * bits that 004 reads, from a thread of this library, never inside the call that caused them.
+ * Position, duration, pause, seek, speed, frame step, volume, picture attributes, the text
+ * watermark (marquee) and snapshots go through libvlc; a recording is a second libvlc player that
+ * writes the same source to the file. Option keys it does not know are accepted. */
+#include <pthread.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <vlc/vlc.h>
+
+#define EXPORT __attribute__((visibility("default")))
+
+enum { MSG_STATE_ERROR = 0, MSG_STATE_CHANGED = 1, MSG_BUFFERING_END = 7, MSG_VIDEO_RENDERING_START = 9 };
+enum { ST_IDLE = 0x1, ST_PREPARING = 0x4, ST_STARTED = 0x10, ST_PAUSED = 0x20, ST_STOPPED = 0x40, ST_ERROR = 0x100 };
+enum { ERR_OPEN_URL = -10978 };
+enum { SEEK_AT_START = -1 }; /* handled here, not sent to the host */
+enum { ATTR_CONTRAST = 4, ATTR_SATURATION = 5, ATTR_BRIGHTNESS = 6, ATTR_HUE = 11 };
+
+typedef void (*ump_event_cb)(void *player, void *userdata, int what, int64_t arg1, int64_t arg2,
+                             const char *str1, const char *str2, void *extra);
+
+typedef struct ump_player {
+    libvlc_media_player_t *mp;
+    libvlc_media_player_t *recorder;
+    char *source;
+    uint32_t xid;
+    int width, height;
+    void *userdata;
+    ump_event_cb cb;
+    int state;
+    int last_error;
+    int64_t seek_at_start;
+    float volume;
+} ump_player;
+
+typedef struct ump_event {
+    ump_player *player;
+    int what;
+    int64_t arg1, arg2;
+    struct ump_event *next;
+} ump_event;
+
+static libvlc_instance_t *vlc;
+static pthread_once_t once = PTHREAD_ONCE_INIT;
+static pthread_mutex_t queue_lock = PTHREAD_MUTEX_INITIALIZER;
+static pthread_mutex_t dispatch_lock = PTHREAD_MUTEX_INITIALIZER;
+static ump_event *queue_head, *queue_tail;
+static int dispatching;
+
+/* Delivers queued events to the host, one at a time, on a thread of this library that lasts
+ * while there are events: a thread the host's runtime has taken in ends with the queue, so it
+ * never keeps the host from exiting. */
+static void *dispatch(void *unused)
+{
+    (void)unused;
+    for (;;) {
+        pthread_mutex_lock(&queue_lock);
+        ump_event *e = queue_head;
+        if (!e) {
+            dispatching = 0;
+            pthread_mutex_unlock(&queue_lock);
+            return NULL;
+        }
+        queue_head = e->next;
+        if (!queue_head)
+            queue_tail = NULL;
+        pthread_mutex_lock(&dispatch_lock);
+        pthread_mutex_unlock(&queue_lock);
+        if (e->what == SEEK_AT_START)
+            libvlc_media_player_set_time(e->player->mp, e->arg1);
+        else if (e->player->cb)
+            e->player->cb(e->player, e->player->userdata, e->what, e->arg1, e->arg2, NULL, NULL, NULL);
+        pthread_mutex_unlock(&dispatch_lock);
+        free(e);
+    }
+}
+
+static void start_vlc(void)
+{
+    const char *args[] = { "--quiet", "--no-xlib", "--no-video-title-show", "--no-snapshot-preview" };
+    vlc = libvlc_new(sizeof args / sizeof *args, args);
+}
+
+static void post(ump_player *p, int what, int64_t arg1, int64_t arg2)
+{
+    ump_event *e = calloc(1, sizeof *e);
+    e->player = p;
+    e->what = what;
+    e->arg1 = arg1;
+    e->arg2 = arg2;
+    pthread_mutex_lock(&queue_lock);
+    if (queue_tail)
+        queue_tail->next = e;
+    else
+        queue_head = e;
+    queue_tail = e;
+    if (!dispatching) {
+        pthread_t thread;
+        dispatching = pthread_create(&thread, NULL, dispatch, NULL) == 0;
+        if (dispatching)
+            pthread_detach(thread);
+    }
+    pthread_mutex_unlock(&queue_lock);
+}
+
+static void set_state(ump_player *p, int state)
+{
+    p->state = state;
+    post(p, MSG_STATE_CHANGED, 0, state);
+}
+
+/* libvlc's events, turned into UMP messages. */
+static void on_vlc_event(const libvlc_event_t *event, void *data)
+{
+    ump_player *p = data;
+    switch (event->type) {
+    case libvlc_MediaPlayerPlaying:
+        if (p->state != ST_PAUSED && p->seek_at_start > 0)
+            post(p, SEEK_AT_START, p->seek_at_start, 0);
+        set_state(p, ST_STARTED);
+        break;
+    case libvlc_MediaPlayerVout:
+        if (event->u.media_player_vout.new_count > 0) {
+            post(p, MSG_VIDEO_RENDERING_START, 0, 0);
+            post(p, MSG_BUFFERING_END, 0, 0);
+        }
+        break;
+    case libvlc_MediaPlayerPaused:
+        set_state(p, ST_PAUSED);
+        break;
+    case libvlc_MediaPlayerStopped:
+        /* A stop of a player that is not playing reports nothing. */
+        if (p->state == ST_STARTED || p->state == ST_PAUSED)
+            set_state(p, ST_STOPPED);
+        break;
+    case libvlc_MediaPlayerEndReached:
+        set_state(p, ST_STOPPED);
+        break;
+    case libvlc_MediaPlayerEncounteredError:
+        p->state = ST_ERROR;
+        p->last_error = ERR_OPEN_URL;
+        post(p, MSG_STATE_ERROR, ERR_OPEN_URL, 0);
+        break;
+    }
+}
+
+/* Paths from the host may use Windows separators. */
+static char *local_path(const char *path)
+{
+    char *copy = strdup(path ? path : "");
+    for (char *c = copy; *c; c++)
+        if (*c == '\\')
+            *c = '/';
+    return copy;
+}
+
+static libvlc_media_t *open_media(const char *source)
+{
+    if (strstr(source, "://"))
+        return libvlc_media_new_location(vlc, source);
+    char *path = local_path(source);
+    libvlc_media_t *media = libvlc_media_new_path(vlc, path);
+    free(path);
+    return media;
+}
+
+EXPORT void *UMPAllocCreateOptions(void) { return calloc(1, 1); }
+EXPORT int UMPAddCreateOpt(void *opts, const char *key, const char *value) { (void)opts; (void)key; (void)value; return 0; }
+EXPORT void *UMPReleaseCreateOptions(void *opts) { free(opts); return NULL; }
+
+EXPORT void *UMPCreatePlayer(int core, const int64_t *pid, void *opts)
+{
+    (void)core; (void)pid; (void)opts;
+    pthread_once(&once, start_vlc);
+    if (!vlc)
+        return NULL;
+    ump_player *p = calloc(1, sizeof *p);
+    p->mp = libvlc_media_player_new(vlc);
+    p->state = ST_IDLE;
+    p->volume = 100;
+    libvlc_video_set_mouse_input(p->mp, 0);
+    libvlc_video_set_key_input(p->mp, 0);
+    libvlc_event_manager_t *events = libvlc_media_player_event_manager(p->mp);
+    const int types[] = { libvlc_MediaPlayerPlaying, libvlc_MediaPlayerVout, libvlc_MediaPlayerPaused,
+                          libvlc_MediaPlayerStopped, libvlc_MediaPlayerEndReached, libvlc_MediaPlayerEncounteredError };
+    for (size_t i = 0; i < sizeof types / sizeof *types; i++)
+        libvlc_event_attach(events, types[i], on_vlc_event, p);
+    return p;
+}
+
+static void stop_recording(ump_player *p)
+{
+    if (p->recorder) {
+        libvlc_media_player_stop(p->recorder);
+        libvlc_media_player_release(p->recorder);
+        p->recorder = NULL;
+    }
+}
+
+EXPORT void UMPReleasePlayer(void *handle)
+{
+    ump_player *p = handle;
+    if (!p)
+        return;
+    stop_recording(p);
+    libvlc_media_player_stop(p->mp);
+    libvlc_media_player_release(p->mp);
+    /* Drop what is still queued for this player, and wait out a callback in progress. */
+    pthread_mutex_lock(&queue_lock);
+    ump_event **link = &queue_head;
+    queue_tail = NULL;
+    while (*link) {
+        if ((*link)->player == p) {
+            ump_event *gone = *link;
+            *link = gone->next;
+            free(gone);
+        } else {
+            queue_tail = *link;
+            link = &(*link)->next;
+        }
+    }
+    pthread_mutex_unlock(&queue_lock);
+    pthread_mutex_lock(&dispatch_lock);
+    pthread_mutex_unlock(&dispatch_lock);
+    free(p->source);
+    free(p);
+}
+
+EXPORT int UMPGetPlayerCore(void *handle) { (void)handle; return 1; }
+EXPORT int UMPGetLastErr(void *handle) { return handle ? ((ump_player *)handle)->last_error : 0; }
+EXPORT int64_t UMPGetChildPid(void *handle) { (void)handle; return 0; }
+
+EXPORT void UMPSetRenderTarget(void *handle, void *hwnd)
+{
+    ump_player *p = handle;
+    if (!p)
+        return;
+    p->xid = (uint32_t)(uintptr_t)hwnd;
+    libvlc_media_player_set_xwindow(p->mp, p->xid);
+}
+
+EXPORT void UMPSetWindowSize(void *handle, int width, int height)
+{
+    ump_player *p = handle;
+    if (p) {
+        p->width = width;
+        p->height = height;
+    }
+}
+
+/* 0 keeps the picture's own aspect; any other mode fills the window. */
+EXPORT void UMPSetScalingMode(void *handle, int mode)
+{
+    ump_player *p = handle;
+    if (!p)
+        return;
+    char ratio[32];
+    snprintf(ratio, sizeof ratio, "%d:%d", p->width, p->height);
+    libvlc_video_set_aspect_ratio(p->mp, mode != 0 && p->width > 0 && p->height > 0 ? ratio : NULL);
+}
+
+EXPORT void UMPSetEventCallback(void *handle, void *userdata, ump_event_cb cb)
+{
+    ump_player *p = handle;
+    if (p) {
+        p->userdata = userdata;
+        p->cb = cb;
+    }
+}
+
+EXPORT void UMPSetOption(void *handle, const char *key, const char *value) { (void)handle; (void)key; (void)value; }
+
+EXPORT void UMPSetIntOption(void *handle, const char *key, int64_t value)
+{
+    ump_player *p = handle;
+    if (p && key && strcmp(key, "fp/player/seek-at-start") == 0)
+        p->seek_at_start = value;
+}
+
+EXPORT int UMPSetDataSource(void *handle, const char *url)
+{
+    ump_player *p = handle;
+    if (!p || !url)
+        return -1;
+    free(p->source);
+    p->source = strdup(url);
+    libvlc_media_t *media = open_media(url);
+    if (!media)
+        return -1;
+    libvlc_media_player_set_media(p->mp, media);
+    libvlc_media_release(media);
+    return 0;
+}
+
+EXPORT int UMPPrepareAsync(void *handle)
+{
+    ump_player *p = handle;
+    if (!p || !p->source)
+        return -1;
+    p->state = ST_PREPARING;
+    return libvlc_media_player_play(p->mp);
+}
+
+EXPORT int UMPStart(void *handle)
+{
+    ump_player *p = handle;
+    if (!p)
+        return -1;
+    if (p->state == ST_PAUSED) {
+        libvlc_media_player_set_pause(p->mp, 0);
+        return 0;
+    }
+    return libvlc_media_player_play(p->mp);
+}
+
+EXPORT int UMPPause(void *handle)
+{
+    ump_player *p = handle;
+    if (!p)
+        return -1;
+    libvlc_media_player_set_pause(p->mp, 1);
+    return 0;
+}
+
+EXPORT int UMPStop(void *handle)
+{
+    ump_player *p = handle;
+    if (!p)
+        return -1;
+    stop_recording(p);
+    libvlc_media_player_stop(p->mp);
+    return 0;
+}
+
+EXPORT int UMPReset(void *handle)
+{
+    ump_player *p = handle;
+    if (!p)
+        return -1;
+    UMPStop(p);
+    free(p->source);
+    p->source = NULL;
+    p->state = ST_IDLE;
+    return 0;
+}
+
+EXPORT int UMPSeekTo(void *handle, int64_t msec)
+{
+    ump_player *p = handle;
+    if (!p)
+        return -1;
+    libvlc_media_player_set_time(p->mp, msec);
+    return 0;
+}
+
+EXPORT void UMPSetSpeed(void *handle, float speed)
+{
+    if (handle)
+        libvlc_media_player_set_rate(((ump_player *)handle)->mp, speed);
+}
+
+EXPORT int UMPStepPlay(void *handle)
+{
+    if (!handle)
+        return -1;
+    libvlc_media_player_next_frame(((ump_player *)handle)->mp);
+    return 0;
+}
+
+EXPORT int UMPGetState(void *handle) { return handle ? ((ump_player *)handle)->state : ST_IDLE; }
+EXPORT int UMPIsPlaying(void *handle) { return handle ? libvlc_media_player_is_playing(((ump_player *)handle)->mp) : 0; }
+EXPORT int64_t UMPGetCurrentPosition(void *handle) { return handle ? libvlc_media_player_get_time(((ump_player *)handle)->mp) : 0; }
+EXPORT int64_t UMPGetDuration(void *handle) { return handle ? libvlc_media_player_get_length(((ump_player *)handle)->mp) : 0; }
+
+/* Volume 0..100; kept here as well, since a source without sound has no audio output to ask. */
+EXPORT void UMPSetVolume(void *handle, float volume)
+{
+    ump_player *p = handle;
+    if (!p)
+        return;
+    p->volume = volume;
+    libvlc_audio_set_volume(p->mp, (int)volume);
+}
+
+EXPORT float UMPGetVolume(void *handle)
+{
+    ump_player *p = handle;
+    if (!p)
+        return 0;
+    int volume = libvlc_audio_get_volume(p->mp);
+    return volume >= 0 ? (float)volume : p->volume;
+}
+
+static int adjust_option(int attribute)
+{
+    switch (attribute) {
+    case ATTR_CONTRAST: return libvlc_adjust_Contrast;
+    case ATTR_SATURATION: return libvlc_adjust_Saturation;
+    case ATTR_BRIGHTNESS: return libvlc_adjust_Brightness;
+    case ATTR_HUE: return libvlc_adjust_Hue;
+    default: return -1;
+    }
+}
+
+EXPORT int UMPSetAttributes(void *handle, int attribute, float value)
+{
+    ump_player *p = handle;
+    int option = adjust_option(attribute);
+    if (!p || option < 0)
+        return -1;
+    libvlc_video_set_adjust_int(p->mp, libvlc_adjust_Enable, 1);
+    libvlc_video_set_adjust_float(p->mp, option, value);
+    return 0;
+}
+
+EXPORT float UMPGetAttributes(void *handle, int attribute)
+{
+    ump_player *p = handle;
+    int option = adjust_option(attribute);
+    return p && option >= 0 ? libvlc_video_get_adjust_float(p->mp, option) : 0;
+}
+
+/* Blur and hardware decoding have no libvlc switch for a running player: accepted, no effect. */
+EXPORT int UMPOpenMipMap(void *handle) { (void)handle; return 0; }
+EXPORT int UMPCloseMipMap(void *handle) { (void)handle; return 0; }
+EXPORT int UMPOpenHWaccelAttributes(void *handle) { (void)handle; return 0; }
+EXPORT int UMPCloseHWaccelAttributes(void *handle) { (void)handle; return 0; }
+
+EXPORT int UMPTakeSnapshot(void *handle, const char *path)
+{
+    ump_player *p = handle;
+    if (!p || !path)
+        return -1;
+    char *file = local_path(path);
+    int result = libvlc_video_take_snapshot(p->mp, 0, file, 0, 0);
+    free(file);
+    return result;
+}
+
+/* A second player reads the same source and writes it, as H.264 in MP4, to the file. */
+EXPORT int UMPStartRecord(void *handle, const char *path)
+{
+    ump_player *p = handle;
+    if (!p || !p->source || !path)
+        return -1;
+    stop_recording(p);
+    char *file = local_path(path);
+    char *sout = malloc(strlen(file) + 128);
+    sprintf(sout, ":sout=#transcode{vcodec=h264,acodec=none}:std{access=file,mux=mp4,dst='%s'}", file);
+    libvlc_media_t *media = open_media(p->source);
+    libvlc_media_add_option(media, sout);
+    libvlc_media_add_option(media, ":no-sout-all");
+    p->recorder = libvlc_media_player_new_from_media(media);
+    libvlc_media_release(media);
+    free(sout);
+    free(file);
+    return libvlc_media_player_play(p->recorder);
+}
+
+EXPORT int UMPStopRecord(void *handle)
+{
+    if (!handle)
+        return -1;
+    stop_recording(handle);
+    return 0;
+}
+
+EXPORT int UMPSetTextWatermark(void *handle, const char *text, int corner, int color, int size)
+{
+    static const int positions[] = { 0, 4 | 1, 4 | 2, 8 | 1, 8 | 2 };
+    static const int colors[] = { 0x000000, 0xFFFFFF, 0xFF0000, 0x00FF00, 0x0000FF };
+    ump_player *p = handle;
+    if (!p || !text)
+        return -1;
+    libvlc_video_set_marquee_string(p->mp, libvlc_marquee_Text, text);
+    libvlc_video_set_marquee_int(p->mp, libvlc_marquee_Position, corner >= 0 && corner < 5 ? positions[corner] : 0);
+    libvlc_video_set_marquee_int(p->mp, libvlc_marquee_Color, color >= 0 && color < 5 ? colors[color] : 0xFFFFFF);
+    libvlc_video_set_marquee_int(p->mp, libvlc_marquee_Size, size);
+    libvlc_video_set_marquee_int(p->mp, libvlc_marquee_Enable, corner != 0);
+    return 0;
+}
+
+EXPORT int UMPSetKeyIv(void *handle, const char *key, const char *iv) { (void)handle; (void)key; (void)iv; return 0; }
+
+EXPORT int UMPSetUserInfo(void *handle, const char *app_id, const char *channel, const char *version,
+                          const char *track_id, int upload)
+{
+    (void)handle; (void)app_id; (void)channel; (void)version; (void)track_id; (void)upload;
+    return 0;
+}
+
+EXPORT float UMPGetFloatProperty(void *handle, int property, float dflt)
+{
+    (void)handle; (void)property;
+    return dflt;
+}
+
+EXPORT int64_t UMPGetLongProperty(void *handle, int property, int64_t dflt)
+{
+    ump_player *p = handle;
+    unsigned width = 0, height = 0;
+    /* The picture's size, while there is a picture. */
+    if (p && (p->state == ST_STARTED || p->state == ST_PAUSED) && (property == 20031 || property == 20032)
+        && libvlc_video_get_size(p->mp, 0, &width, &height) == 0)
+        return property == 20031 ? width : height;
+    return dflt;
+}

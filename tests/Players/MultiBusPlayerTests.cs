@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Threading;
+using DrareTra.Contracts;
+using DrareTra.Enums;
+using Newtonsoft.Json.Linq;
+using TELNERIO.VLCPlayerForm.VlcPlayers;
+using Xunit;
+
+namespace MiraVex.Tests.Players
+{
+    public class MultiBusPlayerTests
+    {
+        static MultiBusPlayerTests()
+        {
+            MultiBusPlayer.Initialize();
+        }
+
+        private readonly PlayerReports reports = new PlayerReports();
+
+        /// <summary>Runs the steps with a new player in a new panel, and disposes the player after.</summary>
+        private void WithPlayer(Action<IVlcPlayer> steps)
+        {
+            var player = new MultiBusPlayer();
+            player.Init(TestWindow.NewPanel(), reports.State, reports.Business);
+            try
+            {
+                steps(player);
+            }
+            finally
+            {
+                player.Dispose();
+            }
+        }
+
+        private static long Position(object report) => long.Parse(((string)report).Substring("position ".Length));
+
+        private static Func<object, bool> PositionAtLeast(long seconds) => r => r is string s && s.StartsWith("position ") && Position(s) >= seconds;
+
+        [Fact]
+        public void LivePlayReachesLivingAndStopEndsIt()
+        {
+            WithPlayer(player =>
+            {
+                Assert.True(player.Play(TestClip.Write(30), PlayType.Live));
+                reports.WaitFor(PlayerStateTypeEnum.FirstIFrameArrive, PlayerStateTypeEnum.Living);
+                var info = JObject.Parse(player.GetDebugInfo());
+                Assert.Equal(160, info["resW"].Value<int>());
+                Assert.Equal(120, info["resH"].Value<int>());
+                player.Stop();
+                Assert.Equal(-1, JObject.Parse(player.GetDebugInfo())["resW"].Value<int>());
+            });
+        }
+
+        [Fact]
+        public void CloudPlayStartsAtTheOffsetSeeksAndEnds()
+        {
+            WithPlayer(player =>
+            {
+                player.SetTags("Start", 3000);
+                Assert.True(player.Play(TestClip.Write(8), PlayType.Cloud));
+                reports.WaitFor(PlayerStateTypeEnum.Play, PlayerStateTypeEnum.Living);
+                Assert.InRange(Position(reports.WaitFor(r => r is string s && s.StartsWith("position "))), 2, 4);
+                player.setVideoTime(6000L);
+                reports.WaitFor(PositionAtLeast(6));
+                reports.WaitFor("PlayEnded");
+            });
+        }
+
+        [Fact]
+        public void LocalRecordingPlaysAndEnds()
+        {
+            WithPlayer(player =>
+            {
+                Assert.True(player.Play(TestClip.Write(2), PlayType.LocalRecord));
+                reports.WaitFor(PlayerStateTypeEnum.Play, PlayerStateTypeEnum.Living);
+                reports.WaitFor(PlayerStateTypeEnum.PlayEnd);
+            });
+        }
+
+        [Fact]
+        public void ControlsPauseVolumeSnapshotAndRecord()
+        {
+            WithPlayer(player =>
+            {
+                string folder = Path.Combine(Path.GetTempPath(), "miravex-" + Guid.NewGuid().ToString("N"));
+                Assert.True(player.Play(TestClip.Write(30), PlayType.Cloud));
+                reports.WaitFor(PlayerStateTypeEnum.Living);
+
+                player.Pause();
+                Thread.Sleep(1000);
+                while (reports.Items.TryTake(out _)) { }
+                Thread.Sleep(1200);
+                Assert.Empty(reports.Items);
+                player.Pause();
+                reports.WaitFor(r => r is string s && s.StartsWith("position "));
+
+                player.SetVideoVolume(35);
+                Assert.Equal(35, player.GetVideoVolume());
+
+                Assert.True(player.VideoTakeSnapShot(folder, "shot.png"));
+                for (int i = 0; i < 50 && !File.Exists(Path.Combine(folder, "shot.png")); i++) Thread.Sleep(100);
+                Assert.True(new FileInfo(Path.Combine(folder, "shot.png")).Length > 0);
+
+                Assert.True(player.VideoToggleRecord(folder, "rec"));
+                Thread.Sleep(2000);
+                Assert.True(player.VideoToggleRecord(folder, "rec"));
+                Assert.True(new FileInfo(Path.Combine(folder, "rec.mp4")).Length > 1000);
+
+            });
+        }
+
+        [Fact]
+        public void LiveBadLocationGivesOpenUrlFailAndPlayWithoutResetPlaysAgain()
+        {
+            WithPlayer(player =>
+            {
+                Assert.True(player.Play("/nonexistent/missing.y4m", PlayType.Live));
+                reports.WaitFor(PlayerStateTypeEnum.OpenUrlFail);
+
+                Assert.True(player.Play(TestClip.Write(30), PlayType.Live, bReset: false));
+                reports.WaitFor(PlayerStateTypeEnum.Living);
+            });
+        }
+    }
+}
