@@ -54,12 +54,15 @@ namespace MiraVex.Tests
     /// </summary>
     public static class TestCloud
     {
+        /// <summary>The stream of device cam001: a clip of a minute.</summary>
+        public static readonly string Cam001 = TestClip.Write(60);
+
         public static readonly CloudService Service = Start();
 
         private static CloudService Start()
         {
             string devices = Path.GetTempFileName();
-            File.WriteAllText(devices, "cam001=/clips/cam001.y4m\n");
+            File.WriteAllText(devices, "cam001=" + Cam001 + "\n");
             var cloud = new CloudService(devices);
             cloud.Start();
             return cloud;

@@ -21,7 +21,7 @@ namespace TELNERIO.VLCPlayerForm
         /// Raised on the UI thread in the shown implementation, after the player thread marshals to
         /// it.
         /// </summary>
-        event Action<Domain.Enums.PlayerStateTypeEnum> PlayerStateChanged;
+        event Action<DrareTra.Enums.PlayerStateTypeEnum> PlayerStateChanged;
         event Action<object, object> CallBackTrigger;
         event Func<string, object, object> BusinessCallback;
 
@@ -31,7 +31,7 @@ namespace TELNERIO.VLCPlayerForm
         /// <summary>
         /// Called from the player thread; implementations must marshal to the UI thread.
         /// </summary>
-        void InvokePlayerStateChanged(Domain.Enums.PlayerStateTypeEnum playerState);
+        void InvokePlayerStateChanged(DrareTra.Enums.PlayerStateTypeEnum playerState);
         void InvokeCallBackTrigger(object arg1, object arg2);
 
     }

@@ -48,7 +48,7 @@ namespace MiraVex.Tests.Net
             var args = Assert.IsType<object[]>(RequestMediaUrl(S_GetDeviceMediaUrl._URL, "cam001"));
             var reply = Assert.IsType<S_GetDeviceMediaUrl>(args[0]);
             Assert.Equal(0, reply.code);
-            Assert.Equal("/clips/cam001.y4m", reply.data.url);
+            Assert.Equal(TestCloud.Cam001, reply.data.url);
             Assert.Equal(200, reply.statusCode);
             Assert.Equal("pane 2", args[1]);
         }

@@ -230,5 +230,8 @@ namespace DrareTra.Enums
         Playing_WaitForPlayingError = 49,
         Playing_RtpTimeout = 50,
         Playing_BrowerInitError = 51,
+
+        // A tile whose player was stopped by the user.
+        Closed = 52,
     }
 }
