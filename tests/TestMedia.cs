@@ -12,9 +12,10 @@ namespace MiraVex.Tests
     /// </summary>
     public static class TestClip
     {
-        public static string Write(int seconds, int width = 160, int height = 120, int fps = 10)
+        public static string Write(int seconds, string path = null, int width = 160, int height = 120, int fps = 10)
         {
-            string path = Path.Combine(Path.GetTempPath(), "miravex-" + Guid.NewGuid().ToString("N") + ".y4m");
+            path = path ?? Path.Combine(Path.GetTempPath(), "miravex-" + Guid.NewGuid().ToString("N") + ".y4m");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             using (var file = new BinaryWriter(File.Create(path)))
             {
                 file.Write(System.Text.Encoding.ASCII.GetBytes($"YUV4MPEG2 W{width} H{height} F{fps}:1 Ip A1:1 C420jpeg\n"));
@@ -32,6 +33,23 @@ namespace MiraVex.Tests
                 }
             }
             return path;
+        }
+    }
+
+    /// <summary>
+    /// A device's SD card in the stand-in's folder (the settings' SDCardFolder): recordings of
+    /// 2026-12-10 at 10:15:00 (20 s) and 12:00:00 (5 s), and of 2026-12-03 at 08:00:00 (5 s).
+    /// </summary>
+    public static class TestSDCard
+    {
+        public static string NewDevice()
+        {
+            string device = "sd" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string folder = Path.Combine("/tmp/miravex/sdcard", device);
+            TestClip.Write(20, Path.Combine(folder, "20261210-101500.y4m"));
+            TestClip.Write(5, Path.Combine(folder, "20261210-120000.y4m"));
+            TestClip.Write(5, Path.Combine(folder, "20261203-080000.y4m"));
+            return device;
         }
     }
 

@@ -208,7 +208,7 @@ namespace TalraLio.Shared
             string bk = "";
             SafeAction(() =>
             {
-                c_ValdeRen_request_SDCard_list(m_handle, date);
+                bk = Marshal.PtrToStringAnsi(c_ValdeRen_request_SDCard_list(m_handle, date));
             });
             return bk;
         }
@@ -218,7 +218,7 @@ namespace TalraLio.Shared
             string bk = "";
             SafeAction(() =>
             {
-                c_ValdeRen_request_SDCard_video_list(m_handle, date, page_size);
+                bk = Marshal.PtrToStringAnsi(c_ValdeRen_request_SDCard_video_list(m_handle, date, page_size));
             });
             return bk;
         }
@@ -228,7 +228,7 @@ namespace TalraLio.Shared
             string bk = "";
             SafeAction(() =>
             {
-                c_ValdeRen_request_SDCard_day_list(m_handle, date);
+                bk = Marshal.PtrToStringAnsi(c_ValdeRen_request_SDCard_day_list(m_handle, date));
             });
             return bk;
         }

@@ -15,7 +15,7 @@ namespace TalraLio.Shared
         public static extern IntPtr c_ValdeRen_create_voice_talk(string deviceUid, KJUNI_GET_MODE mode);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_voice_talk_set_user_delagate", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
         public static extern void c_ValdeRen_voice_talk_set_user_delagate(IntPtr Handle, IntPtr userdata, KJUNI_USER_DELEGATE getParamsGelegate);
-        [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_PTZ_control_set_eventcallback", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
+        [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_voice_talk_set_eventcallback", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
         public static extern void c_ValdeRen_voice_talk_set_eventcallback(IntPtr Handle, IntPtr userdata, KJUNI_EVENT_CALLBACK eventCallBack);
         [DllImport("libValdeRen-pc-wrapper", EntryPoint = "ValdeRen_destroy_voice_talk", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = false)]
         public static extern void c_ValdeRen_destroy_voice_talk(IntPtr Handle);

@@ -1,15 +1,21 @@
-/* Stand-in for UniPCMediaPlayer.dll (README, "Stand-ins"): the media player that 003's
+/* Stand-in for UniPCMediaPlayer.dll and libValdeRen-pc-wrapper (README, "Stand-ins").
+ *
+ * UniPCMediaPlayer.dll is the media player that 003's
  * UnionVideoPlayerNode binds. It hands on to Debian's libvlc: the data source plays into the X11
  * window given as render target, and libvlc's events come back as the UMP messages and UMPState
  * bits that 004 reads, from a thread of this library, never inside the call that caused them.
  * Position, duration, pause, seek, speed, frame step, volume, picture attributes, the text
  * watermark (marquee) and snapshots go through libvlc; a recording is a second libvlc player that
  * writes the same source to the file. Option keys it does not know are accepted. */
+#define _GNU_SOURCE
+#include <dirent.h>
+#include <dlfcn.h>
 #include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <time.h>
 #include <vlc/vlc.h>
 
 #define EXPORT __attribute__((visibility("default")))
@@ -22,6 +28,8 @@ enum { ATTR_CONTRAST = 4, ATTR_SATURATION = 5, ATTR_BRIGHTNESS = 6, ATTR_HUE = 1
 
 typedef void (*ump_event_cb)(void *player, void *userdata, int what, int64_t arg1, int64_t arg2,
                              const char *str1, const char *str2, void *extra);
+typedef void (*device_event_cb)(void *handle, void *userdata, int what, int64_t arg1, int64_t arg2,
+                                const char *str1, const char *str2);
 
 typedef struct ump_player {
     libvlc_media_player_t *mp;
@@ -35,6 +43,10 @@ typedef struct ump_player {
     int last_error;
     int64_t seek_at_start;
     float volume;
+    /* An SD card's player: the device's folder, its event callback, the last list handed out. */
+    char *device_folder;
+    device_event_cb device_cb;
+    char *list;
 } ump_player;
 
 typedef struct ump_event {
@@ -72,6 +84,8 @@ static void *dispatch(void *unused)
         pthread_mutex_unlock(&queue_lock);
         if (e->what == SEEK_AT_START)
             libvlc_media_player_set_time(e->player->mp, e->arg1);
+        else if (e->player->device_cb)
+            e->player->device_cb(e->player, e->player->userdata, e->what, e->arg1, e->arg2, NULL, NULL);
         else if (e->player->cb)
             e->player->cb(e->player, e->player->userdata, e->what, e->arg1, e->arg2, NULL, NULL, NULL);
         pthread_mutex_unlock(&dispatch_lock);
@@ -227,6 +241,8 @@ EXPORT void UMPReleasePlayer(void *handle)
     pthread_mutex_lock(&dispatch_lock);
     pthread_mutex_unlock(&dispatch_lock);
     free(p->source);
+    free(p->device_folder);
+    free(p->list);
     free(p);
 }
 
@@ -509,3 +525,291 @@ EXPORT int64_t UMPGetLongProperty(void *handle, int property, int64_t dflt)
         return property == 20031 ? width : height;
     return dflt;
 }
+
+/* libValdeRen-pc-wrapper: the camera's SD card and intercom over P2P, a plain stand-in. The SD
+ * card is a folder on this machine, the settings file's SDCardFolder (IniConfig/AppName.ini beside
+ * this library), with a subfolder per device code that holds recordings named by their start,
+ * yyyyMMdd-HHmmss.<ext>. Lists are computed from those files; a stream plays the recording that
+ * holds the asked time through the player above. An unknown device reports the P2P error 40010,
+ * a time that does not parse 10002. Voice talk keeps its state and reports it as events. */
+
+enum { MSG_SDCARD_ERROR = 10, SD_PARSE_ERROR = 10002, SD_P2P_DISCONNECT = 40010 };
+enum { VOD_PAUSE = 0x1, VOD_REPLAY = 0x2, VOD_KEY_FRAME = 0x4, VOD_TEARDOWN = 0x8, VOD_SEEK = 0x10 };
+enum { VOICE_FAILED = -1, VOICE_SUCCEEDED = -2, VOICE_REQUESTING = -3, VOICE_IDLE = -4 };
+
+static char *sdcard_folder(const char *device)
+{
+    Dl_info self;
+    char path[4096], line[4096], folder[4096] = "";
+    if (!device || !*device || strchr(device, '/') || !dladdr((void *)sdcard_folder, &self))
+        return NULL;
+    snprintf(path, sizeof path, "%s", self.dli_fname);
+    char *slash = strrchr(path, '/');
+    snprintf(slash ? slash + 1 : path, sizeof path - (slash ? slash + 1 - path : 0), "IniConfig/AppName.ini");
+    FILE *ini = fopen(path, "r");
+    while (ini && fgets(line, sizeof line, ini))
+        if (strncmp(line, "SDCardFolder=", 13) == 0)
+            sscanf(line + 13, "%4095[^\r\n]", folder);
+    if (ini)
+        fclose(ini);
+    snprintf(path, sizeof path, "%s/%s", folder, device);
+    DIR *dir = *folder ? opendir(path) : NULL;
+    if (!dir)
+        return NULL;
+    closedir(dir);
+    return strdup(path);
+}
+
+/* "2026-12-13 10:15:00", "20261213101500" and the like: the first 14 digits, as seconds (UTC). */
+static int parse_time(const char *text, time_t *out)
+{
+    char digits[15];
+    int n = 0;
+    for (; text && *text && n < 14; text++)
+        if (*text >= '0' && *text <= '9')
+            digits[n++] = *text;
+    digits[n] = 0;
+    struct tm tm = { 0 };
+    if (n < 8 || sscanf(digits, "%4d%2d%2d%2d%2d%2d", &tm.tm_year, &tm.tm_mon, &tm.tm_mday, &tm.tm_hour, &tm.tm_min, &tm.tm_sec) < 3)
+        return -1;
+    tm.tm_year -= 1900;
+    tm.tm_mon -= 1;
+    *out = timegm(&tm);
+    return 0;
+}
+
+/* Calls back with each recording of the device's folder and its start, in name order. */
+static void each_recording(ump_player *p, void (*visit)(void *, const char *, time_t), void *data)
+{
+    struct dirent **names;
+    int count = scandir(p->device_folder, &names, NULL, alphasort);
+    for (int i = 0; i < count; i++) {
+        time_t begin;
+        if (strlen(names[i]->d_name) > 15 && names[i]->d_name[8] == '-' && parse_time(names[i]->d_name, &begin) == 0)
+            visit(data, names[i]->d_name, begin);
+        free(names[i]);
+    }
+    if (count > 0)
+        free(names);
+}
+
+struct find { time_t at; time_t begin; char name[256]; };
+
+static void find_visit(void *data, const char *name, time_t begin)
+{
+    struct find *f = data;
+    if (begin <= f->at) {
+        f->begin = begin;
+        snprintf(f->name, sizeof f->name, "%s", name);
+    }
+}
+
+/* Plays the recording that holds the time, from that time. */
+static void play_at(ump_player *p, const char *time_text)
+{
+    struct find f = { 0 };
+    if (!p->device_folder) {
+        post(p, MSG_SDCARD_ERROR, SD_P2P_DISCONNECT, 0);
+        return;
+    }
+    if (parse_time(time_text, &f.at) != 0) {
+        post(p, MSG_SDCARD_ERROR, SD_PARSE_ERROR, 0);
+        return;
+    }
+    each_recording(p, find_visit, &f);
+    if (!*f.name) {
+        post(p, MSG_STATE_ERROR, ERR_OPEN_URL, 0);
+        return;
+    }
+    char path[4096];
+    snprintf(path, sizeof path, "%s/%s", p->device_folder, f.name);
+    if (p->source && strcmp(p->source, path) == 0 && (p->state == ST_STARTED || p->state == ST_PAUSED)) {
+        libvlc_media_player_set_time(p->mp, (f.at - f.begin) * 1000);
+        return;
+    }
+    p->state = ST_PREPARING; /* replacing the stream is no stop */
+    libvlc_media_player_stop(p->mp);
+    UMPSetDataSource(p, path);
+    p->seek_at_start = (f.at - f.begin) * 1000;
+    UMPPrepareAsync(p);
+}
+
+EXPORT void *ValdeRen_create_SDCard(const char *device, int mode, void *hwnd, int decode)
+{
+    (void)mode; (void)decode;
+    ump_player *p = UMPCreatePlayer(1, NULL, NULL);
+    if (!p)
+        return NULL;
+    UMPSetRenderTarget(p, hwnd);
+    p->device_folder = sdcard_folder(device);
+    return p;
+}
+
+EXPORT void ValdeRen_SDCard_set_user_delagate(void *handle, void *userdata, void *delegate) { (void)handle; (void)userdata; (void)delegate; }
+
+EXPORT void ValdeRen_SDCard_set_eventcallback(void *handle, void *userdata, device_event_cb cb)
+{
+    ump_player *p = handle;
+    if (p) {
+        p->userdata = userdata;
+        p->device_cb = cb;
+    }
+}
+
+EXPORT void ValdeRen_start_single_SDCard_stream(void *handle, const char *begin) { if (handle) play_at(handle, begin); }
+EXPORT void ValdeRen_stop_SDCard_stream(void *handle) { UMPStop(handle); }
+EXPORT void ValdeRen_destory_SDCard(void *handle) { UMPReleasePlayer(handle); }
+
+EXPORT void ValdeRen_send_SDCard_vod_command(void *handle, int vod, const char *time_text)
+{
+    ump_player *p = handle;
+    if (!p)
+        return;
+    switch (vod) {
+    case VOD_PAUSE: UMPPause(p); break;
+    case VOD_KEY_FRAME: UMPStart(p); break;
+    case VOD_SEEK: play_at(p, time_text); break;
+    case VOD_TEARDOWN: UMPStop(p); break;
+    case VOD_REPLAY: libvlc_media_player_set_time(p->mp, 0); break;
+    }
+}
+
+struct list { char *text; size_t length; time_t from, to; int by_day; };
+
+static void list_visit(void *data, const char *name, time_t begin)
+{
+    struct list *l = data;
+    char item[320];
+    struct tm tm;
+    if (begin < l->from || begin >= l->to)
+        return;
+    gmtime_r(&begin, &tm);
+    if (l->by_day)
+        strftime(item, sizeof item, "\"%Y-%m-%d\"", &tm);
+    else {
+        char at[32];
+        strftime(at, sizeof at, "%Y-%m-%d %H:%M:%S", &tm);
+        snprintf(item, sizeof item, "{\"beginTime\":\"%s\",\"file\":\"%s\"}", at, name);
+    }
+    if (l->by_day && strstr(l->text, item))
+        return;
+    l->text = realloc(l->text, l->length + strlen(item) + 3);
+    l->length += sprintf(l->text + l->length, "%s%s", l->length > 1 ? "," : "", item);
+}
+
+/* A JSON array, owned here until the next list or the end of the card. */
+static const char *list_recordings(ump_player *p, const char *date, int by_day)
+{
+    struct list l = { strdup("["), 1, 0, 0, by_day };
+    time_t day;
+    if (p->device_folder && parse_time(date, &day) == 0) {
+        struct tm tm;
+        gmtime_r(&day, &tm);
+        tm.tm_hour = tm.tm_min = tm.tm_sec = 0;
+        if (by_day) {
+            tm.tm_mday = 1;
+            l.from = timegm(&tm);
+            tm.tm_mon += 1;
+        } else {
+            l.from = timegm(&tm);
+            tm.tm_mday += 1;
+        }
+        l.to = timegm(&tm);
+        each_recording(p, list_visit, &l);
+    }
+    strcat(l.text, "]");
+    free(p->list);
+    p->list = l.text;
+    return p->list;
+}
+
+EXPORT const char *ValdeRen_request_SDCard_day_list(void *handle, const char *date) { return handle ? list_recordings(handle, date, 0) : NULL; }
+EXPORT const char *ValdeRen_request_SDCard_list(void *handle, const char *date) { return handle ? list_recordings(handle, date, 1) : NULL; }
+
+EXPORT void ValdeRen_start_record(void *handle, const char *path, int module) { (void)module; UMPStartRecord(handle, path); }
+EXPORT void ValdeRen_stop_record(void *handle, int module) { (void)module; UMPStopRecord(handle); }
+EXPORT void ValdeRen_take_snapshot(void *handle, const char *path, int module) { (void)module; UMPTakeSnapshot(handle, path); }
+EXPORT void ValdeRen_set_volume(void *handle, float volume, int module) { (void)module; UMPSetVolume(handle, volume); }
+EXPORT float ValdeRen_get_volume(void *handle, int module) { (void)module; return UMPGetVolume(handle); }
+EXPORT int ValdeRen_get_player_states(void *handle, int module) { (void)module; return UMPGetState(handle); }
+EXPORT int ValdeRen_isplaying(void *handle, int module) { (void)module; return UMPIsPlaying(handle); }
+EXPORT int64_t ValdeRen_get_current_position(void *handle, int module) { (void)module; return UMPGetCurrentPosition(handle); }
+EXPORT void ValdeRen_set_scaling_mode(void *handle, int mode, int module) { (void)module; UMPSetScalingMode(handle, mode); }
+
+EXPORT int ValdeRen_set_window_size(void *handle, int width, int height, int module)
+{
+    (void)module;
+    UMPSetWindowSize(handle, width, height);
+    return 0;
+}
+
+typedef struct voice_talk {
+    char *device;
+    void *userdata;
+    device_event_cb cb;
+    int talking, device_index;
+    float volume;
+} voice_talk;
+
+static void voice_event(voice_talk *v, int what)
+{
+    if (v->cb)
+        v->cb(v, v->userdata, what, v->device_index, 0, v->device, NULL);
+}
+
+EXPORT void *ValdeRen_create_voice_talk(const char *device, int mode)
+{
+    (void)mode;
+    voice_talk *v = calloc(1, sizeof *v);
+    v->device = strdup(device ? device : "");
+    v->volume = 100;
+    return v;
+}
+
+EXPORT void ValdeRen_voice_talk_set_user_delagate(void *handle, void *userdata, void *delegate) { (void)handle; (void)userdata; (void)delegate; }
+
+EXPORT void ValdeRen_voice_talk_set_eventcallback(void *handle, void *userdata, device_event_cb cb)
+{
+    voice_talk *v = handle;
+    if (v) {
+        v->userdata = userdata;
+        v->cb = cb;
+    }
+}
+
+/* Talk needs the device to be known: a device with a folder on the SD card. */
+EXPORT void ValdeRen_start_voice_talk(void *handle)
+{
+    voice_talk *v = handle;
+    char *folder = v ? sdcard_folder(v->device) : NULL;
+    if (!v)
+        return;
+    voice_event(v, VOICE_REQUESTING);
+    v->talking = folder != NULL;
+    voice_event(v, v->talking ? VOICE_SUCCEEDED : VOICE_FAILED);
+    free(folder);
+}
+
+EXPORT void ValdeRen_stop_voice_talk(void *handle)
+{
+    voice_talk *v = handle;
+    if (v && v->talking) {
+        v->talking = 0;
+        voice_event(v, VOICE_IDLE);
+    }
+}
+
+EXPORT void ValdeRen_destroy_voice_talk(void *handle)
+{
+    voice_talk *v = handle;
+    if (v) {
+        free(v->device);
+        free(v);
+    }
+}
+
+EXPORT const char *ValdeRen_get_voice_device(void *handle) { (void)handle; return "0:default microphone"; }
+EXPORT void ValdeRen_set_voice_Device(void *handle, int index) { if (handle) ((voice_talk *)handle)->device_index = index; }
+EXPORT void ValdeRen_set_voice_default_device(void *handle) { if (handle) ((voice_talk *)handle)->device_index = 0; }
+EXPORT float ValdeRen_get_voice_volume(void *handle) { return handle ? ((voice_talk *)handle)->volume : -1; }
+EXPORT void ValdeRen_set_voice_volume(void *handle, float volume) { if (handle) ((voice_talk *)handle)->volume = volume; }

@@ -25,6 +25,8 @@ namespace MiraVex.Tests.App
         /// </summary>
         private static readonly PlayerReports[] Panes = Enumerable.Range(0, 16).Select(i => new PlayerReports()).ToArray();
 
+        private static readonly string SdDevice = TestSDCard.NewDevice();
+
         private static readonly MainForm Wall = Open(Panes);
 
         private static MainForm Open(PlayerReports[] panes)
@@ -34,9 +36,10 @@ namespace MiraVex.Tests.App
             MultiBusPlayer.Initialize();
             string clip = TestClip.Write(60);
             Assert.NotNull(TestCloud.Service);
+            string[] args = { "--mode", "4", clip, "device:cam001", "device:nobody", "sd:" + SdDevice + "@2026-12-10 10:15:02" };
             return TestWindow.OnUiThread(() =>
             {
-                var wall = new MainForm(new[] { "--mode", "4", clip, "device:cam001", "device:nobody" });
+                var wall = new MainForm(args);
                 wall.Grid.BlockItemList.ForEach(tile => tile.PlayerStateChanged += panes[tile.Id].State);
                 wall.Show();
                 return wall;
@@ -111,6 +114,38 @@ namespace MiraVex.Tests.App
             Assert.Empty(Panes[2].Items);
             Assert.Equal(PlayerStateTypeEnum.None, OnUi(wall => Tile(2).PlayerStateType));
         }
+
+        [Fact]
+        public void SDCardItemPlaysPausesResumesSeeksAndStops()
+        {
+            var pane = Panes[3];
+            pane.WaitFor(PlayerStateTypeEnum.Play, PlayerStateTypeEnum.Living);
+            var player = Tile(3).VlcPlayer;
+            Func<string, object, object> positions = pane.Business;
+            Tile(3).BusinessCallback += positions;
+            try
+            {
+                Assert.InRange(Position(pane.WaitFor(r => r is string s && s.StartsWith("position "))), 1, 4);
+                player.Pause();
+                Thread.Sleep(1000);
+                while (pane.Items.TryTake(out _)) { }
+                Thread.Sleep(1200);
+                Assert.Empty(pane.Items);
+                player.Pause();
+                pane.WaitFor(r => r is string s && s.StartsWith("position "));
+
+                player.setVideoTime("2026-12-10 10:15:12");
+                pane.WaitFor(r => r is string s && s.StartsWith("position ") && Position(s) >= 12);
+                player.Stop();
+                pane.WaitFor(PlayerStateTypeEnum.PlayEnd);
+            }
+            finally
+            {
+                Tile(3).BusinessCallback -= positions;
+            }
+        }
+
+        private static long Position(object report) => long.Parse(((string)report).Substring("position ".Length));
 
         [Fact]
         public void SingleTileControlShowsOneTileAndPlaysIntoIt()

@@ -66,19 +66,16 @@ namespace PlayerBusinessCSharpSDK.BusinessPlayers
         }
 
         /// <summary>
-        /// The action result is dropped and "" is always returned. With no player, ToString is
-        /// called on null and throws.
+        /// Returns the list the device computed. With no player, null is returned.
         /// </summary>
         public String GetSDCardList(string date)
         {
-            this.player?.Action("GetSDList", date).ToString();
-            return "";
+            return this.player?.Action("GetSDList", date).ToString();
         }
 
         public String GetLastest30Days(string date)
         {
-            this.player?.Action("GetLastest30Days", date).ToString();
-            return "";
+            return this.player?.Action("GetLastest30Days", date).ToString();
         }
 
         internal void FastPlayerEventCallback(IntPtr uvpn, IntPtr userdata, int what, Int64 arg1, Int64 arg2, String strarg1, String strarg2, IntPtr extra)
