@@ -1,4 +1,5 @@
 using TalraLio;
+using MiraVex.Sdk;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;

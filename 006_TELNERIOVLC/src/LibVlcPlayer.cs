@@ -139,7 +139,9 @@ namespace TELNERIO.VLC
          */
         public void libvlc_media_add_option(byte[] option)
         {
-            SafeNativeMethods.libvlc_media_add_option(_playerPointer, option);
+            IntPtr media = SafeNativeMethods.libvlc_media_player_get_media(_playerPointer);
+            SafeNativeMethods.libvlc_media_add_option(media, option);
+            SafeNativeMethods.libvlc_media_release(media);
         }
 
         /**

@@ -411,7 +411,16 @@ namespace TELNERIO.VLC
 
         public void Dispose()
         {
+            // The player, its media and the libvlc instance go before the executor stops, so no
+            // libvlc thread outlives the player.
+            _async_executor.waitAsyncDo(() => stop() && ReleaseInstance(), false, 1000);
             _async_executor.stop();
+        }
+
+        private bool ReleaseInstance()
+        {
+            _vlc?.Dipose();
+            return true;
         }
 
         /// <summary>
@@ -573,6 +582,8 @@ namespace TELNERIO.VLC
             // Stopping ends at the stopping state, not stop. The stop value is set only when
             // libVLC's Stopped event comes back through stopTimerStop.
             _play_status = VLCActions.MediaStatusEnum.stopping;
+            // An asked-for stop, so the Stopped event that follows asks for no reconnect.
+            m_PlayerState = PlayerStateTypeEnum.Stop.ToString();
             isUpdateMemoryError = false;
             _player?.libvlc_video_set_adjust_int(libvlc_video_adjust_option_t.libvlc_adjust_Enable, 0);
             _player?.libvlc_set_Gaussianblur_Enable(0);
@@ -996,7 +1007,7 @@ namespace TELNERIO.VLC
                         // libvlc_video_toggle_record returns 0 on success. Each call switches
                         // recording on or off, so the caller must keep track of which state it is
                         // in.
-                        recordsuccess = _player.libvlc_video_toggle_record(Encoding.UTF8.GetBytes(path), Encoding.UTF8.GetBytes(name)) == 0 ? true : false;
+                        recordsuccess = _player.libvlc_video_toggle_record(StringHelper.ToUtf8(path), StringHelper.ToUtf8(name)) == 0 ? true : false;
                     }
                     catch (Exception e)
                     {
@@ -1814,6 +1825,11 @@ namespace TELNERIO.VLC
                 case EventType.MediaPlayerPlaying:
                     LogHelper.WriteLog("[" + devicecode + "]----MediaPlayerPlayingCallback::", LogType.Red);
                     Console.WriteLine("PlayingEventCallback");
+                    if (PlayVLC != null)
+                    {
+                        // Playing again: a later stop that nobody asked for asks to reconnect.
+                        PlayVLC.m_PlayerState = PlayerStateTypeEnum.Playing.ToString();
+                    }
                     PlayVLC?.PlayerStateChanged?.Invoke(PlayerStateTypeEnum.Playing);
                     break;
                 case EventType.MediaPlayerPaused:
@@ -1861,9 +1877,8 @@ namespace TELNERIO.VLC
                     PlayVLC?.CallBackTrigger?.Invoke("PlayTimeChanged", cha);
                     break;
                 case EventType.MediaPlayerPositionChanged:
-                    // The position cast to long drops the fraction, so a value in the 0.0 to 1.0
-                    // range reports 0 until the end is reached.
-                    PlayVLC?.CallBackTrigger?.Invoke("PositionChanged", (long)evt.MediaDescriptor.media_player_position_changed.new_position);
+                    // The position is the fraction played, from 0.0 to 1.0.
+                    PlayVLC?.CallBackTrigger?.Invoke("PositionChanged", evt.MediaDescriptor.media_player_position_changed.new_position);
                     break;
                 case EventType.MediaPlayerSeekableChanged:
                     break;
@@ -2141,10 +2156,9 @@ namespace TELNERIO.VLC
                 {
                     Directory.CreateDirectory(path);
                 }
-                // The path and file name are joined with a backslash. Passing 0 for width and
-                // height asks libVLC to keep the video's own size.
-                var file = path + "\\" + name;
-                var data = System.Text.Encoding.UTF8.GetBytes(file);
+                // Passing 0 for width and height asks libVLC to keep the video's own size.
+                var file = Path.Combine(path, name);
+                var data = StringHelper.ToUtf8(file);
                 var result = _player.libvlc_video_take_snapshot(0, data, 0, 0) == 0 ? true : false;
                 return result;
             }

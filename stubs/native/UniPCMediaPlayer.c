@@ -21,7 +21,7 @@
 #define EXPORT __attribute__((visibility("default")))
 
 enum { MSG_STATE_ERROR = 0, MSG_STATE_CHANGED = 1, MSG_BUFFERING_END = 7, MSG_VIDEO_RENDERING_START = 9 };
-enum { ST_IDLE = 0x1, ST_PREPARING = 0x4, ST_STARTED = 0x10, ST_PAUSED = 0x20, ST_STOPPED = 0x40, ST_ERROR = 0x100 };
+enum { ST_IDLE = 0x1, ST_PREPARING = 0x4, ST_STARTED = 0x10, ST_PAUSED = 0x20, ST_STOPPED = 0x40, ST_COMPLETED = 0x80, ST_ERROR = 0x100 };
 enum { ERR_OPEN_URL = -10978 };
 enum { SEEK_AT_START = -1 }; /* handled here, not sent to the host */
 enum { ATTR_CONTRAST = 4, ATTR_SATURATION = 5, ATTR_BRIGHTNESS = 6, ATTR_HUE = 11 };
@@ -152,6 +152,7 @@ static void on_vlc_event(const libvlc_event_t *event, void *data)
             set_state(p, ST_STOPPED);
         break;
     case libvlc_MediaPlayerEndReached:
+        post(p, MSG_STATE_CHANGED, 0, ST_COMPLETED);
         set_state(p, ST_STOPPED);
         break;
     case libvlc_MediaPlayerEncounteredError:
@@ -457,24 +458,31 @@ EXPORT int UMPTakeSnapshot(void *handle, const char *path)
     return result;
 }
 
-/* A second player reads the same source and writes it, as H.264 in MP4, to the file. */
+/* A second player reads the source and writes it, as H.264 in MP4, to the file. */
+static libvlc_media_player_t *start_recorder(const char *source, const char *path)
+{
+    char *file = local_path(path);
+    char *sout = malloc(strlen(file) + 128);
+    sprintf(sout, ":sout=#transcode{vcodec=h264,acodec=none}:std{access=file,mux=mp4,dst='%s'}", file);
+    libvlc_media_t *media = open_media(source);
+    libvlc_media_add_option(media, sout);
+    libvlc_media_add_option(media, ":no-sout-all");
+    libvlc_media_player_t *recorder = libvlc_media_player_new_from_media(media);
+    libvlc_media_release(media);
+    free(sout);
+    free(file);
+    libvlc_media_player_play(recorder);
+    return recorder;
+}
+
 EXPORT int UMPStartRecord(void *handle, const char *path)
 {
     ump_player *p = handle;
     if (!p || !p->source || !path)
         return -1;
     stop_recording(p);
-    char *file = local_path(path);
-    char *sout = malloc(strlen(file) + 128);
-    sprintf(sout, ":sout=#transcode{vcodec=h264,acodec=none}:std{access=file,mux=mp4,dst='%s'}", file);
-    libvlc_media_t *media = open_media(p->source);
-    libvlc_media_add_option(media, sout);
-    libvlc_media_add_option(media, ":no-sout-all");
-    p->recorder = libvlc_media_player_new_from_media(media);
-    libvlc_media_release(media);
-    free(sout);
-    free(file);
-    return libvlc_media_player_play(p->recorder);
+    p->recorder = start_recorder(p->source, path);
+    return 0;
 }
 
 EXPORT int UMPStopRecord(void *handle)
@@ -813,3 +821,57 @@ EXPORT void ValdeRen_set_voice_Device(void *handle, int index) { if (handle) ((v
 EXPORT void ValdeRen_set_voice_default_device(void *handle) { if (handle) ((voice_talk *)handle)->device_index = 0; }
 EXPORT float ValdeRen_get_voice_volume(void *handle) { return handle ? ((voice_talk *)handle)->volume : -1; }
 EXPORT void ValdeRen_set_voice_volume(void *handle, float volume) { if (handle) ((voice_talk *)handle)->volume = volume; }
+
+/* The two calls of a patched libvlc that Debian's libvlc does not have, for 006's own libvlc
+ * players: recording writes the playing source to <path>/<name>.mp4 (a call again stops it), and
+ * blur is not supported. */
+
+typedef struct recording {
+    libvlc_media_player_t *player, *recorder;
+    struct recording *next;
+} recording;
+
+static recording *recordings;
+static pthread_mutex_t recordings_lock = PTHREAD_MUTEX_INITIALIZER;
+
+EXPORT int libvlc_video_toggle_record(libvlc_media_player_t *player, const char *path, const char *name)
+{
+    int result = 0;
+    pthread_mutex_lock(&recordings_lock);
+    recording **link = &recordings;
+    while (*link && (*link)->player != player)
+        link = &(*link)->next;
+    if (*link) {
+        recording *done = *link;
+        *link = done->next;
+        libvlc_media_player_stop(done->recorder);
+        libvlc_media_player_release(done->recorder);
+        free(done);
+    } else {
+        libvlc_media_t *media = libvlc_media_player_get_media(player);
+        char *mrl = media ? libvlc_media_get_mrl(media) : NULL;
+        if (mrl && path && name) {
+            char file[4096];
+            snprintf(file, sizeof file, "%s/%s.mp4", path, name);
+            pthread_once(&once, start_vlc);
+            recording *r = calloc(1, sizeof *r);
+            r->player = player;
+            r->recorder = start_recorder(mrl, file);
+            r->next = recordings;
+            recordings = r;
+        } else {
+            result = -1;
+        }
+        free(mrl);
+        if (media)
+            libvlc_media_release(media);
+    }
+    pthread_mutex_unlock(&recordings_lock);
+    return result;
+}
+
+EXPORT int libvlc_video_set_gaussianblur_int(libvlc_media_player_t *player, unsigned option, int value)
+{
+    (void)player; (void)option; (void)value;
+    return -1;
+}

@@ -233,5 +233,34 @@ namespace DrareTra.Enums
 
         // A tile whose player was stopped by the user.
         Closed = 52,
+
+        // The names the libvlc player (006 VLCPlayer) and the older FastPlayer report.
+        Paused = PlayPaused,
+        End = PlayEnd,
+        Stop = Stopping,
+        Reconnect = ReConnecting,
+        Buffering = MediaParsed,
+        DecodeError = DecoderError,
+        decoderfailed = DecoderError,
+        IFrameArrive = FirstIFrameArrive,
+        memoryerror = InsufficientMemory,
+        ealyPicture = EarlyPictureSkip,
+        latePicuture = DateTimeLate,
+        connectionerror = FailConnectRtspServer,
+        sessionfailed = FailSetupRtspSession,
+        urlPlayError = OpenUrlFail,
+        authenticationerror = NoAuthority,
+        reconnectPlayError = MediaPlayerEncounteredError,
+        CustomState = DeadLockHappened,
+        DisplayWindowChanged = D3D11Error,
+        UMP_IOCTRL_PLAYING = Living,
+        UMP_IOCTRL_READY = MediaParsed,
+        UMP_IOCTRL_PLAYER_END = PlayEnd,
+        UMP_IOCTRL_STOP = Stopping,
+        UMP_IOCTRL_CLIENT_READ_TIMEOUT = DataReadTimeOut,
+        UMP_EVENT_NONETWORK_FORPAUSING = WeakNetWork,
+        PLAYER_STATE_TYPE_STOP = Stopping,
+        PLAYER_STATE_TYPE_SDCARD_TOKEN_ERROR = JsonParseError,
+        PLAYER_STATE_TYPE_SDCARD_DVR_NOT_EXIST = P2PDisconnect,
     }
 }

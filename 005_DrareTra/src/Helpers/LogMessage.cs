@@ -95,7 +95,19 @@ namespace DrareTra.Helpers
         /// </summary>
         FunctionInfo,
 
-        Protocol
+        Protocol,
+
+        // The names the libvlc player (006) logs with.
+        Red = Error,
+        Fatal = Error,
+        ERROR = Error,
+        错误日志 = Error,
+        Warn = Warning,
+        警告日志 = Warning,
+        Notice = Info,
+        Trace = Debug,
+        Verbose = Debug,
+        详细日志 = Debug
 
     }
 

@@ -1,4 +1,5 @@
 using TalraLio;
+using MiraVex.Sdk;
 using TalraLio.Shared;
 using System;
 using System.Runtime.CompilerServices;
@@ -14,11 +15,11 @@ namespace TELNERIO.VLC.FastPlayerWrapper
         private KJUNI_USER_DELEGATE _sdCardPlayerNetworkCallback;
         private KJUNI_EVENT_CALLBACK _sdCardPlayerEventCallback;
 
-        private TalraLio.Shared.KJuniSDCard _instance;
+        private TalraLio.Shared.ValdeRenSDCard _instance;
 
         public KJuniSDCard(string deviceCode, IntPtr hwnd, KJUNI_USER_DELEGATE userDelegate, KJUNI_EVENT_CALLBACK eventCallback)
         {
-            _instance = new TalraLio.Shared.KJuniSDCard(deviceCode, KJUNI_GET_MODE.KJUNI_GET_LOC, hwnd, KJUNI_DECODE.DECODE_NONE);
+            _instance = new TalraLio.Shared.ValdeRenSDCard(deviceCode, KJUNI_GET_MODE.KJUNI_FILE_ONLY, hwnd, KJUNI_DECODE.KJUNI_SW);
             // The delegate is held in a field so native code does not call a collected delegate.
             _sdCardPlayerNetworkCallback = userDelegate.Invoke;
             // Hwnd is still unset here because it is assigned only further down, so the SDK
@@ -99,11 +100,11 @@ namespace TELNERIO.VLC.FastPlayerWrapper
         }
         public override void Pause()
         {
-            _instance.send_SDCard_vod_command(KJUNI_SD_VOD.KJUNI_VOD_PAUSE, "");
+            _instance.send_SDCard_vod_command(KJUNI_SD_VOD.KJUNI_SD_VOD_PAUSE, "");
         }
         public override void Resume()
         {
-            _instance.send_SDCard_vod_command(KJUNI_SD_VOD.KJUNI_VOD_RESUME, "");
+            _instance.send_SDCard_vod_command(KJUNI_SD_VOD.KJUNI_SD_VOD_KEY_FRAME, "");
         }
         /// <summary>
         /// Duration is not reported for SD-card playback; always 0.
@@ -118,7 +119,7 @@ namespace TELNERIO.VLC.FastPlayerWrapper
         /// </summary>
         public override void Seek(string seekTo)
         {
-            _instance.send_SDCard_vod_command(KJUNI_SD_VOD.KJUNI_VOD_SEEK, seekTo);
+            _instance.send_SDCard_vod_command(KJUNI_SD_VOD.KJUNI_SD_VOD_SEEK, seekTo);
         }
         public override object Action(string method, object param)
         {
