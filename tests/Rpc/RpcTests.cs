@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using DrareTra.ExcetionCollector;
+using DrareTra.Rpc;
+using Xunit;
+
+namespace MiraVex.Tests.Rpc
+{
+    public class RpcTests
+    {
+        private static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        private static T Take<T>(BlockingCollection<T> items)
+        {
+            Assert.True(items.TryTake(out T item, 10000), "nothing came");
+            return item;
+        }
+
+        [Fact]
+        public void ConnectorAndCenterRequestRespondMulticastAndSeeThePeerGo()
+        {
+            int port = FreePort();
+            var accepted = new BlockingCollection<long>();
+            var gone = new BlockingCollection<long>();
+            var center = new ConnectCenter(port);
+            center.OnConnectorAccept = token => accepted.Add(token);
+            center.OnConnectorError = (token, error) => gone.Add(token);
+            center.OnReceived = (token, method, type, reqID, param) =>
+            {
+                if (method == "Echo")
+                {
+                    center.Response(token, method, reqID, "echo:" + param);
+                }
+            };
+            center.Listen();
+
+            var news = new BlockingCollection<string>();
+            Func<Connector> connect = () =>
+            {
+                var connected = new ManualResetEventSlim();
+                Connector connector = null;
+                connector = new Connector("127.0.0.1", port)
+                {
+                    OnConencted = () => connected.Set(),
+                    OnReceived = (method, type, reqID, param) =>
+                    {
+                        if (method == "Ask")
+                        {
+                            connector.Response(method, reqID, "answer to " + param);
+                        }
+                        else if (method == "News")
+                        {
+                            news.Add(param);
+                        }
+                    }
+                };
+                connector.Connect();
+                Assert.True(connected.Wait(10000));
+                return connector;
+            };
+            Connector first = connect();
+            long firstToken = Take(accepted);
+            Connector second = connect();
+            Take(accepted);
+
+            Assert.Equal("echo:{\"a\":1}", first.RequestWithResponse("Echo", "{\"a\":1}"));
+            Assert.Equal("answer to q", center.RequestWithResponse(firstToken, "Ask", "q", 3000));
+            center.Multicast("News", "all");
+            Assert.Equal("all", Take(news));
+            Assert.Equal("all", Take(news));
+
+            first.Stop();
+            Assert.Equal(firstToken, Take(gone));
+            second.Stop();
+        }
+
+        [Fact]
+        public void RequestWithoutReplyGivesEmptyAfterItsTimeoutAndAMissingCenterIsAnError()
+        {
+            int port = FreePort();
+            var center = new ConnectCenter(port);
+            center.Listen();
+            var connected = new ManualResetEventSlim();
+            var connector = new Connector("127.0.0.1", port) { OnConencted = () => connected.Set() };
+            connector.Connect();
+            Assert.True(connected.Wait(10000));
+            var watch = Stopwatch.StartNew();
+            Assert.Equal("", connector.RequestWithResponse("Unanswered", "", 800));
+            Assert.True(watch.ElapsedMilliseconds >= 700);
+            connector.Stop();
+
+            var errors = new BlockingCollection<string>();
+            var orphan = new Connector("127.0.0.1", FreePort()) { OnError = error => errors.Add(error) };
+            orphan.Connect();
+            Assert.False(string.IsNullOrEmpty(Take(errors)));
+            orphan.Stop();
+        }
+
+        [Fact]
+        public void BroadcastReachesTheOthersWithTheSendersAddress()
+        {
+            var heard = new BlockingCollection<string>();
+            var sender = new Boardcaster();
+            var listener = new Boardcaster { OnReceived = (method, ip, type, reqID, param) => heard.Add(method + " " + ip + " " + param) };
+            sender.Connect();
+            listener.Connect();
+            sender.Request("Hello", "{\"from\":\"sender\"}");
+            Assert.Equal("Hello 127.0.0.1 {\"from\":\"sender\"}", Take(heard));
+            sender.Stop();
+            listener.Stop();
+        }
+
+        [Fact]
+        public void HangMonitorChecksCrashNowWritesADumpAndBothStop()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "miravex-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var checks = new BlockingCollection<object>();
+            var crashes = new BlockingCollection<Tuple<string, bool>>();
+            var collector = new ExceptionCollector
+            {
+                OnCheck = state => checks.Add(1),
+                OnCrash = (file, success, stack) => crashes.Add(Tuple.Create(file, success))
+            };
+            Assert.Equal(0, collector.StartHangMonitor("miravex-hang", folder, 0, 3000, 100, 1));
+            Assert.Equal(0, collector.StartCrashMonitor("miravex-crash", folder));
+            collector.CrashNow();
+            Take(checks);
+            Take(checks);
+            var crash = Take(crashes);
+            Assert.True(crash.Item2);
+            Assert.StartsWith(folder, crash.Item1);
+            Assert.True(File.Exists(crash.Item1));
+
+            // The collector stops both monitors when it is finalized; run that while it is alive.
+            typeof(ExceptionCollector).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(collector, null);
+            GC.SuppressFinalize(collector);
+            while (checks.TryTake(out _)) { }
+            Thread.Sleep(500);
+            Assert.Empty(checks);
+            collector.CrashNow();
+            Assert.Empty(crashes);
+        }
+    }
+}
