@@ -122,6 +122,21 @@ namespace MiraVex.Tests
             throw new Xunit.Sdk.XunitException("the player never reported what was awaited");
         }
 
+        /// <summary>
+        /// Pauses the player (the toggle), sees its positions stop, then toggles again and sees
+        /// them go on.
+        /// </summary>
+        public void PauseAndResume(DrareTra.Contracts.IVlcPlayer player)
+        {
+            player.Pause();
+            Thread.Sleep(1000);
+            while (Items.TryTake(out _)) { }
+            Thread.Sleep(1200);
+            Xunit.Assert.Empty(Items);
+            player.Pause();
+            WaitFor(item => item is string s && s.StartsWith("position "));
+        }
+
         /// <summary>Waits for all the reports, in any order: the player hands each to the thread pool.</summary>
         public void WaitFor(params object[] expected)
         {

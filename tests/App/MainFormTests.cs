@@ -126,13 +126,7 @@ namespace MiraVex.Tests.App
             try
             {
                 Assert.InRange(Position(pane.WaitFor(r => r is string s && s.StartsWith("position "))), 1, 4);
-                player.Pause();
-                Thread.Sleep(1000);
-                while (pane.Items.TryTake(out _)) { }
-                Thread.Sleep(1200);
-                Assert.Empty(pane.Items);
-                player.Pause();
-                pane.WaitFor(r => r is string s && s.StartsWith("position "));
+                pane.PauseAndResume(player);
 
                 player.setVideoTime("2026-12-10 10:15:12");
                 pane.WaitFor(r => r is string s && s.StartsWith("position ") && Position(s) >= 12);

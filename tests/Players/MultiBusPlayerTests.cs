@@ -87,13 +87,7 @@ namespace MiraVex.Tests.Players
                 Assert.True(player.Play(TestClip.Write(30), PlayType.Cloud));
                 reports.WaitFor(PlayerStateTypeEnum.Living);
 
-                player.Pause();
-                Thread.Sleep(1000);
-                while (reports.Items.TryTake(out _)) { }
-                Thread.Sleep(1200);
-                Assert.Empty(reports.Items);
-                player.Pause();
-                reports.WaitFor(r => r is string s && s.StartsWith("position "));
+                reports.PauseAndResume(player);
 
                 player.SetVideoVolume(35);
                 Assert.Equal(35, player.GetVideoVolume());
