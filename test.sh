@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 ./install.sh
 dotnet build tests/MiraVex.Tests.csproj -nologo -v q -clp:ErrorsOnly
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/net48/MiraVex.Tests.dll -noshadow "$@"
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/net48/MiraVex.Tests.exe -noshadow "$@"

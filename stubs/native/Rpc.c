@@ -156,11 +156,13 @@ static int read_message(int fd, char **body, char **type, char **method, int64_t
     return 0;
 }
 
-/* Request ids are unique in the process, so a side never takes the other side's request for the
- * reply to its own. */
+/* Request ids are unique across processes (they count on from the process id in the high bits), so
+ * a side never takes the other side's request for the reply to its own. */
 static int64_t next_id(void)
 {
     static int64_t last;
+    int64_t unset = 0;
+    __atomic_compare_exchange_n(&last, &unset, (int64_t)getpid() << 32, 0, __ATOMIC_SEQ_CST, __ATOMIC_SEQ_CST);
     return __atomic_add_fetch(&last, 1, __ATOMIC_SEQ_CST);
 }
 

@@ -87,6 +87,72 @@ namespace MiraVex.Tests.Rpc
             second.Stop();
         }
 
+        /// <summary>
+        /// The sides of the two-process test, each in a new process: `MiraVex.Tests.exe center|connector
+        /// PORT` asks the other side once, as soon as they are joined, and prints the reply. An answer
+        /// waits a little, so that it comes after the asker has registered its request (005 registers
+        /// it after sending).
+        /// </summary>
+        public static void Main(string[] args)
+        {
+            int port = int.Parse(args[1]);
+            var joined = new ManualResetEventSlim();
+            Func<string> ask;
+            if (args[0] == "center")
+            {
+                long token = 0;
+                var center = new ConnectCenter(port) { OnConnectorAccept = accepted => { token = accepted; joined.Set(); } };
+                center.OnReceived = (from, method, type, reqID, param) =>
+                {
+                    if (method == "Ask")
+                    {
+                        Thread.Sleep(500);
+                        center.Response(from, method, reqID, "center's answer to " + param);
+                    }
+                };
+                center.Listen();
+                Console.WriteLine("listening");
+                ask = () => center.RequestWithResponse(token, "Ask", "center", 5000);
+            }
+            else
+            {
+                Connector connector = null;
+                connector = new Connector("127.0.0.1", port) { OnConencted = () => joined.Set() };
+                connector.OnReceived = (method, type, reqID, param) =>
+                {
+                    if (method == "Ask")
+                    {
+                        Thread.Sleep(500);
+                        connector.Response(method, reqID, "connector's answer to " + param);
+                    }
+                };
+                connector.Connect();
+                ask = () => connector.RequestWithResponse("Ask", "connector", 5000);
+            }
+            joined.Wait(10000);
+            Console.WriteLine(ask());
+            Thread.Sleep(1500); // the other side's request is answered before the process ends
+            Environment.Exit(0);
+        }
+
+        private static Process Side(string role, int port)
+        {
+            var start = new ProcessStartInfo("mono", $"\"{typeof(RpcTests).Assembly.Location}\" {role} {port}") { UseShellExecute = false, RedirectStandardOutput = true };
+            return Process.Start(start);
+        }
+
+        [Fact]
+        public void TwoProcessesAskingEachOtherAtOnceEachGetTheAnswerToTheirOwnRequest()
+        {
+            int port = FreePort();
+            Process center = Side("center", port);
+            Assert.Equal("listening", center.StandardOutput.ReadLine());
+            Process connector = Side("connector", port);
+            Assert.Equal("center's answer to connector", connector.StandardOutput.ReadLine());
+            Assert.Equal("connector's answer to center", center.StandardOutput.ReadLine());
+            Assert.True(center.WaitForExit(10000) && connector.WaitForExit(10000));
+        }
+
         [Fact]
         public void RequestWithoutReplyGivesEmptyAfterItsTimeoutAndAMissingCenterIsAnError()
         {
