@@ -132,7 +132,6 @@ namespace MiraVex.Tests.Rpc
             joined.Wait(10000);
             Console.WriteLine(ask());
             Thread.Sleep(1500); // the other side's request is answered before the process ends
-            Environment.Exit(0);
         }
 
         private static Process Side(string role, int port)
@@ -190,30 +189,42 @@ namespace MiraVex.Tests.Rpc
         }
 
         [Fact]
-        public void HangMonitorChecksCrashNowWritesADumpAndBothStop()
+        public void HangMonitorReportsHungChecksWithDumpsCrashNowWritesOneAndBothStop()
         {
             string folder = Path.Combine(Path.GetTempPath(), "miravex-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             var checks = new BlockingCollection<object>();
+            var hangs = new BlockingCollection<string>();
             var crashes = new BlockingCollection<Tuple<string, bool>>();
+            int hanging = 3;
             var collector = new ExceptionCollector
             {
-                OnCheck = state => checks.Add(1),
+                // The first three checks do not come back within the timeout.
+                OnCheck = state => { checks.Add(1); if (Interlocked.Decrement(ref hanging) >= 0) Thread.Sleep(600); },
+                OnTimeout = (file, path, time) => hangs.Add(Path.Combine(path, file)),
                 OnCrash = (file, success, stack) => crashes.Add(Tuple.Create(file, success))
             };
-            Assert.Equal(0, collector.StartHangMonitor("miravex-hang", folder, 0, 3000, 100, 1));
+            Assert.Equal(0, collector.StartHangMonitor("miravex-hang", folder, 1, 300, 100, 2));
             Assert.Equal(0, collector.StartCrashMonitor("miravex-crash", folder));
             collector.CrashNow();
-            Take(checks);
-            Take(checks);
             var crash = Take(crashes);
             Assert.True(crash.Item2);
-            Assert.StartsWith(folder, crash.Item1);
-            Assert.True(File.Exists(crash.Item1));
+            for (int i = 0; i < 4; i++)
+            {
+                Take(checks);
+            }
+            // Each hung check is reported with its dump, at most dumpTimes times.
+            foreach (string dump in new[] { Take(hangs), Take(hangs), crash.Item1 })
+            {
+                Assert.StartsWith(folder, dump);
+                Assert.True(File.Exists(dump));
+            }
+            Assert.Empty(hangs);
 
             // The collector stops both monitors when it is finalized; run that while it is alive.
             typeof(ExceptionCollector).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(collector, null);
             GC.SuppressFinalize(collector);
+            Thread.Sleep(200); // a check already under way may still come
             while (checks.TryTake(out _)) { }
             Thread.Sleep(500);
             Assert.Empty(checks);
