@@ -6,7 +6,8 @@
  * bits that 004 reads, from a thread of this library, never inside the call that caused them.
  * Position, duration, pause, seek, speed, frame step, volume, picture attributes, the text
  * watermark (marquee) and snapshots go through libvlc; a recording is a second libvlc player that
- * writes the same source to the file. Option keys it does not know are accepted. */
+ * writes the same source, from the playing position and at the playing pace, to the file until it
+ * is stopped. Option keys it does not know are accepted. */
 #define _GNU_SOURCE
 #include <dirent.h>
 #include <dlfcn.h>
@@ -458,15 +459,22 @@ EXPORT int UMPTakeSnapshot(void *handle, const char *path)
     return result;
 }
 
-/* A second player reads the source and writes it, as H.264 in MP4, to the file. */
-static libvlc_media_player_t *start_recorder(const char *source, const char *path)
+/* A second player reads the source from the playing position (ms) and writes it, as H.264 in MP4,
+ * to the file until it is stopped. A copy sent over UDP to the loopback discard port keeps it at
+ * the playing pace (a file alone is written as fast as it can be read); the encoder holds no
+ * frames back. */
+static libvlc_media_player_t *start_recorder(const char *source, const char *path, int64_t from)
 {
     char *file = local_path(path);
-    char *sout = malloc(strlen(file) + 128);
-    sprintf(sout, ":sout=#transcode{vcodec=h264,acodec=none}:std{access=file,mux=mp4,dst='%s'}", file);
+    char *sout = malloc(strlen(file) + 256);
+    char start[64];
+    sprintf(sout, ":sout=#transcode{vcodec=h264,venc=x264{tune=zerolatency},acodec=none}:duplicate{"
+                  "dst=std{access=file,mux=mp4,dst='%s'},dst=std{access=udp,mux=ts,dst=127.0.0.1:9}}", file);
+    snprintf(start, sizeof start, ":start-time=%.3f", from > 0 ? from / 1000.0 : 0.0);
     libvlc_media_t *media = open_media(source);
     libvlc_media_add_option(media, sout);
     libvlc_media_add_option(media, ":no-sout-all");
+    libvlc_media_add_option(media, start);
     libvlc_media_player_t *recorder = libvlc_media_player_new_from_media(media);
     libvlc_media_release(media);
     free(sout);
@@ -481,7 +489,7 @@ EXPORT int UMPStartRecord(void *handle, const char *path)
     if (!p || !p->source || !path)
         return -1;
     stop_recording(p);
-    p->recorder = start_recorder(p->source, path);
+    p->recorder = start_recorder(p->source, path, libvlc_media_player_get_time(p->mp));
     return 0;
 }
 
@@ -823,8 +831,8 @@ EXPORT float ValdeRen_get_voice_volume(void *handle) { return handle ? ((voice_t
 EXPORT void ValdeRen_set_voice_volume(void *handle, float volume) { if (handle) ((voice_talk *)handle)->volume = volume; }
 
 /* The two calls of a patched libvlc that Debian's libvlc does not have, for 006's own libvlc
- * players: recording writes the playing source to <path>/<name>.mp4 (a call again stops it), and
- * blur is not supported. */
+ * players: recording writes the playing source, from where it plays, to <path>/<name>.mp4 (a call
+ * again stops it), and blur is not supported. */
 
 typedef struct recording {
     libvlc_media_player_t *player, *recorder;
@@ -856,7 +864,7 @@ EXPORT int libvlc_video_toggle_record(libvlc_media_player_t *player, const char 
             pthread_once(&once, start_vlc);
             recording *r = calloc(1, sizeof *r);
             r->player = player;
-            r->recorder = start_recorder(mrl, file);
+            r->recorder = start_recorder(mrl, file, libvlc_media_player_get_time(player));
             r->next = recordings;
             recordings = r;
         } else {

@@ -35,6 +35,14 @@ namespace MiraVex.Tests.Players
 
         private static long Position(object report) => long.Parse(((string)report).Substring("position ".Length));
 
+        /// <summary>The frame count of an MP4 file: the sample count of its stsz box.</summary>
+        private static int Mp4FrameCount(string file)
+        {
+            byte[] data = File.ReadAllBytes(file);
+            int at = System.Text.Encoding.GetEncoding("iso-8859-1").GetString(data).IndexOf("stsz", StringComparison.Ordinal) + 12;
+            return data[at] << 24 | data[at + 1] << 16 | data[at + 2] << 8 | data[at + 3];
+        }
+
         private static Func<object, bool> PositionAtLeast(long seconds) => r => r is string s && s.StartsWith("position ") && Position(s) >= seconds;
 
         [Fact]
@@ -99,7 +107,8 @@ namespace MiraVex.Tests.Players
                 Assert.True(player.VideoToggleRecord(folder, "rec"));
                 Thread.Sleep(2000);
                 Assert.True(player.VideoToggleRecord(folder, "rec"));
-                Assert.True(new FileInfo(Path.Combine(folder, "rec.mp4")).Length > 1000);
+                // What played while it ran (2 s at 10 fps, and what the recorder reads ahead), not the whole clip.
+                Assert.InRange(Mp4FrameCount(Path.Combine(folder, "rec.mp4")), 15, 45);
 
             });
         }
