@@ -471,6 +471,9 @@ namespace TELNERIO.VLC
                 LogHelper.WriteLog($"FastPlayer--Stop 标识：{squareNumber.ToString()}");
                 timer?.Stop();
                 StateType = PlayerStateTypeEnum.UMP_IOCTRL_STOP;
+                // Cleared as in ChildProcessTerminated: the player is unregistered below, so the
+                // control methods, which test isOpen first, must leave it alone.
+                isOpen = false;
                 Dispose();
                 PlayerStateChanged?.Invoke(PlayerStateTypeEnum.UMP_IOCTRL_STOP);
                 LogHelper.WriteLog("该播放器停止播放并界面重置", LogType.详细日志);
@@ -487,6 +490,9 @@ namespace TELNERIO.VLC
                 LogHelper.WriteLog($"FastPlayer--Stop 标识：{squareNumber.ToString()}");
                 timer?.Stop();
                 StateType = PlayerStateTypeEnum.UMP_IOCTRL_STOP;
+                // Cleared as in ChildProcessTerminated: the player is unregistered below, so the
+                // control methods, which test isOpen first, must leave it alone.
+                isOpen = false;
                 Dispose();
                 PlayerStateChanged?.Invoke(PlayerStateTypeEnum.UMP_IOCTRL_STOP);
                 LogHelper.WriteLog("该播放器停止播放并界面重置", LogType.详细日志);
@@ -501,7 +507,7 @@ namespace TELNERIO.VLC
         /// <returns></returns>
         public bool Pause()
         {
-            var result = true;
+            var result = isOpen;
             try
             {
                 if (isOpen)
@@ -527,6 +533,7 @@ namespace TELNERIO.VLC
             catch (Exception ex)
             {
                 LogHelper.WriteLog(ex.Message);
+                result = false;
             }
             return result;
         }

@@ -116,12 +116,13 @@ namespace TELNERIO.VLC
         {
             WaitResult<TResult> wait_ret = asyncDo(func);
 
-            // If the task has already finished, the wait is skipped.
+            // If the task has already finished, the wait is skipped; otherwise it lasts at most
+            // timeout_ms, after which the caller gets timeout_ret_value.
             if (!wait_ret.is_complete)
             {
                 try
                 {
-                    wait_ret.complete_event.WaitOne();
+                    wait_ret.complete_event.WaitOne(timeout_ms);
                 }
                 catch (Exception)
                 {

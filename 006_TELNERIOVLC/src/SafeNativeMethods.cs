@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace TELNERIO.VLC
 {
     /// <summary>
-    /// The libvlc 3 C API (Debian's libvlc.so.5 through the dllmap of "libvlc"), vsprintf from the
+    /// The libvlc 3 C API (Debian's libvlc.so.5 through the dllmap of "libvlc"), vsnprintf from the
     /// C library, and the two calls of a patched libvlc that Debian's does not have, which the
     /// media stand-in answers (README, "Stand-ins").
     /// </summary>
@@ -125,6 +125,6 @@ namespace TELNERIO.VLC
         internal static extern int libvlc_video_set_gaussianblur_int(IntPtr player, libvlc_video_gaussianblur_option_t option, int value);
 
         [DllImport("msvcrt", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern int vsprintf(char* buffer, char* format, char* args);
+        internal static extern int vsnprintf(char* buffer, UIntPtr size, char* format, char* args);
     }
 }

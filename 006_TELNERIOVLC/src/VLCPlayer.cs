@@ -25,10 +25,10 @@ namespace TELNERIO.VLC
         private const int BUFFER_SIZE = 10240;
         public static Dictionary<int, VLCPlayer> _vlcPlayerDict = new Dictionary<int, VLCPlayer>();
         /// <summary>
-        /// This flag is shared by all players. It gates memory-error reporting between a play and
-        /// the next stop.
+        /// Each player's own flag. It gates memory-error reporting between a play and the next
+        /// stop.
         /// </summary>
-        public static bool isUpdateMemoryError = false;
+        public bool isUpdateMemoryError = false;
         private string _device_node = null;
         /// <summary>
         /// These counters belong to each player instance, but OnPlayerTimeStats changes them from
@@ -87,13 +87,16 @@ namespace TELNERIO.VLC
                 });
                 // Registering under the same id replaces the earlier player. Static callbacks then
                 // send that id's events only to the newest instance.
-                if (_vlcPlayerDict.ContainsKey(id))
+                lock (_vlcPlayerDict)
                 {
-                    _vlcPlayerDict[id] = this;
-                }
-                else
-                {
-                    _vlcPlayerDict.Add(id, this);
+                    if (_vlcPlayerDict.ContainsKey(id))
+                    {
+                        _vlcPlayerDict[id] = this;
+                    }
+                    else
+                    {
+                        _vlcPlayerDict.Add(id, this);
+                    }
                 }
             });
         }
@@ -339,6 +342,8 @@ namespace TELNERIO.VLC
         private System.Timers.Timer _check_i_frame_timer = new System.Timers.Timer();
         AsyncExecutor _async_executor = new AsyncExecutor();
         private int _gaussianblur = 1;
+        /// <summary>The context string of the playing media's events, freed by stop.</summary>
+        private IntPtr _event_parameter_ptr = IntPtr.Zero;
         /// <summary>
         /// -2 marks a player that InitPlayer has not yet set up. Callbacks and timers look players
         /// up by this id.
@@ -376,7 +381,7 @@ namespace TELNERIO.VLC
         }
 
         /// <summary>
-        /// Every 10 s, a no-op is queued on the executor. If that check does not finish within 30
+        /// Every 10 s, a no-op is queued on the executor. If the executor does not run it within 30
         /// s, a deadlock is assumed: the watchdog turns itself off and raises CustomState. The
         /// method is async void, so the catch here is the only thing that stops its exceptions from
         /// reaching the timer thread.
@@ -389,12 +394,12 @@ namespace TELNERIO.VLC
                 var timeoutTask = Task.Delay(_deadLockTimeoutMs, cts.Token);
                 var checkTask = Task.Run(() =>
                 {
-                    // The no-op has its own 1000 ms wait limit, so the 30 s Task.Delay only wins
-                    // if waitAsyncDo itself fails to return.
-                    _async_executor.waitAsyncDo(() => true, false, 1000);
+                    // The no-op waits up to the same 30 s and gives false when the executor has not
+                    // run it by then.
+                    return _async_executor.waitAsyncDo(() => true, false, _deadLockTimeoutMs);
                 });
                 var completed = await Task.WhenAny(checkTask, timeoutTask);
-                if (completed == timeoutTask)
+                if (completed == timeoutTask || !checkTask.Result)
                 {
                     cts.Cancel();
                     LogHelper.WriteLog("可能已经发生死锁.", LogType.Fatal);
@@ -413,8 +418,20 @@ namespace TELNERIO.VLC
         {
             // The player, its media and the libvlc instance go before the executor stops, so no
             // libvlc thread outlives the player.
-            _async_executor.waitAsyncDo(() => stop() && ReleaseInstance(), false, 1000);
+            _async_executor.waitAsyncDo(() => stop() && ReleaseInstance(), false, _deadLockTimeoutMs);
             _async_executor.stop();
+            // The watchdog and the first-frame timer end, and the player leaves the shared event
+            // and table, so nothing probes or reaches a disposed player.
+            _deadLockChecker.Dispose();
+            _check_i_frame_timer.Dispose();
+            VLCActions.PlayerTimeHandler -= OnPlayerTimeStats;
+            lock (_vlcPlayerDict)
+            {
+                if (GetVLCPlayer(_square_number) == this)
+                {
+                    _vlcPlayerDict.Remove(_square_number);
+                }
+            }
         }
 
         private bool ReleaseInstance()
@@ -444,8 +461,8 @@ namespace TELNERIO.VLC
 
         /// <summary>
         /// This queues the whole open sequence and returns true straight away. Success or failure
-        /// is reported later through PlayerStateChanged, not through the return value. Any
-        /// exception inside the queued work is caught and discarded.
+        /// is reported later through PlayerStateChanged, not through the return value. An
+        /// exception inside the queued work is logged and reported as urlPlayError.
         /// </summary>
         private bool playUrl(string url)
         {
@@ -480,9 +497,9 @@ namespace TELNERIO.VLC
                         eventPataMent.DeviceCode = "playback";
                     }
                    
-                    // A new unmanaged context string is allocated on every play, and it is not
-                    // freed in this method.
-                    IntPtr eventParameterPtr = Marshal.StringToHGlobalAnsi(eventPataMent.ToString());
+                    // A new unmanaged context string is allocated on every play; stop frees it once
+                    // the media and player that pass it back are gone.
+                    IntPtr eventParameterPtr = _event_parameter_ptr = Marshal.StringToHGlobalAnsi(eventPataMent.ToString());
                     LogHelper.WriteLog("[" + _square_number.ToString() + "]:playUrl：" + LogHelper.RetEncrptMsg(url), LogType.Red);
                     _play_status = VLCActions.MediaStatusEnum.play;
                     latePictureReconnect = false;
@@ -497,6 +514,8 @@ namespace TELNERIO.VLC
                         throw new Exception("url解码失败!");
                     }
                     _media = new LibVlcMedia(_vlc.Pointer, LibVlcMedia.MediaType.Net, intPtr);
+                    // libVLC keeps its own copy of the location.
+                    Marshal.FreeHGlobal(intPtr);
                     _media.libvlc_media_add_option(IsHardDecoderFromConfigSetting());
                     _media.libvlc_event_attach(EventCallbackHandle, eventParameterPtr);
                
@@ -517,8 +536,11 @@ namespace TELNERIO.VLC
                     string aspect = "18:9";
                     _player.libvlc_video_set_aspect_ratio(StringHelper.ToUtf8(aspect));
                 }
-                catch
+                catch (Exception e)
                 {
+                    LogHelper.WriteLog("[" + _square_number.ToString() + "]:playUrl失败：" + e.Message, LogType.Red);
+                    m_PlayerState = PlayerStateTypeEnum.urlPlayError.ToString();
+                    PlayerStateChanged?.Invoke(PlayerStateTypeEnum.urlPlayError);
                 }
 
                 return;
@@ -592,6 +614,8 @@ namespace TELNERIO.VLC
             _player?.Dispose(); 
             _media = null;
             _player = null;
+            Marshal.FreeHGlobal(_event_parameter_ptr);
+            _event_parameter_ptr = IntPtr.Zero;
             return true;
         }
 
@@ -1152,13 +1176,12 @@ namespace TELNERIO.VLC
                 if (_player != null)
                 {
                     // "32:9" is applied only when the source itself is more than three times wider
-                    // than it is tall. Integer division is used, so 3840x1080 gives 3 and is not
-                    // applied, while 4000x1080 also gives 3 and is not applied.
+                    // than it is tall, for example 3840x1080.
                     if(psz_aspect == "32:9")
                     {
                         LogHelper.WriteLog("videoSetAspectRatio1:psz_aspect:" + psz_aspect.ToString(), LogType.Red);
                         var sizenew = PlayerVideoGetSize();
-                        if(sizenew.height != 0 && sizenew.width/sizenew.height > 3)
+                        if(sizenew.height != 0 && (double)sizenew.width/sizenew.height > 3)
                         {
                             _player.libvlc_video_set_aspect_ratio(StringHelper.ToUtf8(psz_aspect));
                         }
@@ -1178,10 +1201,11 @@ namespace TELNERIO.VLC
                 {
                     if (_player != null)
                     {
-                        // The ratio is split at the first ':'. A string without ':' makes
-                        // Substring throw inside the queued work.
-                        string aspecttmp1 = psz_aspect.Substring(0, psz_aspect.IndexOf(":"));
-                        string aspecttmp2 = psz_aspect.Substring(psz_aspect.IndexOf(":") + 1, psz_aspect.Length - (psz_aspect.IndexOf(":") + 1));
+                        // The ratio is split at the first ':'. A string without ':', such as the
+                        // empty default, counts as 0:0.
+                        string ratio = psz_aspect.Contains(":") ? psz_aspect : "0:0";
+                        string aspecttmp1 = ratio.Substring(0, ratio.IndexOf(":"));
+                        string aspecttmp2 = ratio.Substring(ratio.IndexOf(":") + 1, ratio.Length - (ratio.IndexOf(":") + 1));
                         var size = PlayerVideoGetSize();
 
                         LogHelper.WriteLog("videoSetAspectRatio0:" + size.width.ToString() + "height:" + size.height.ToString() + " width:" + aspecttmp1.ToString() + " height:" + aspecttmp2.ToString(), LogType.Red);
@@ -1320,7 +1344,9 @@ namespace TELNERIO.VLC
                 {
                     throw new ArgumentException();
                 }
-                _player.libvlc_media_player_set_hwnd((int)wndHandle);
+                // Kept for the next PlayUrl, which makes a new player.
+                _win_handle = wndHandle;
+                _player?.libvlc_media_player_set_hwnd((int)wndHandle);
             });
         }
 
@@ -1658,9 +1684,9 @@ namespace TELNERIO.VLC
 
                             LogHelper.WriteLog("[" + devicecode + "]:" + msg, LogType.Red);
                             // Memory errors are reported only while isUpdateMemoryError is set.
-                            // playUrl sets this static flag, and stop or a Stopped event clears
+                            // playUrl sets the player's flag, and stop or a Stopped event clears
                             // it, so codec errors during teardown are not raised as memory errors.
-                            if (isUpdateMemoryError)
+                            if (fw?.isUpdateMemoryError == true)
                             {
                                 
                                 LogHelper.WriteLog("[" + devicecode + "]:内存不足", LogType.Red);
@@ -1738,12 +1764,12 @@ namespace TELNERIO.VLC
             ref libvlc_log_t ctx, char* fmt, char* args)
         {
             char* message = stackalloc char[BUFFER_SIZE];
-            // The count that vsprintf returns is passed to PtrToStringAnsi, so only the written
-            // characters are read. The buffer is stack memory and is gone once this method
-            // returns, which is why the text is copied into a managed string before the Task.Run
-            // below.
-            var count = SafeNativeMethods.vsprintf(message, fmt, args);
-            var msg = Marshal.PtrToStringAnsi(new IntPtr(message), count);
+            // vsnprintf writes at most BUFFER_SIZE bytes and returns the full length, so a longer
+            // line is cut at the buffer's end and only the written characters are read. The buffer
+            // is stack memory and is gone once this method returns, which is why the text is
+            // copied into a managed string before the Task.Run below.
+            var count = SafeNativeMethods.vsnprintf(message, (UIntPtr)BUFFER_SIZE, fmt, args);
+            var msg = Marshal.PtrToStringAnsi(new IntPtr(message), Math.Min(count, BUFFER_SIZE - 1));
             // Once queued, log lines are handled in no fixed order. Timing logs such as
             // rtspStartTime and rtspEndTime can therefore be stamped in a different order than
             // libVLC emitted them.
@@ -1837,9 +1863,11 @@ namespace TELNERIO.VLC
                     PlayVLC?.PlayerStateChanged?.Invoke(PlayerStateTypeEnum.Paused);
                     break;
                 case EventType.MediaPlayerStopped:
-                    // isUpdateMemoryError is static, so a Stopped event from any one player turns
-                    // off memory-error reporting for all players.
-                    isUpdateMemoryError = false;
+                    // Only the stopped player stops reporting memory errors.
+                    if (PlayVLC != null)
+                    {
+                        PlayVLC.isUpdateMemoryError = false;
+                    }
                     VLCActions.PlayerTime(id, VLCActions.PlayerTimeTypeEnum.stopTimerStop, DateTime.Now, devicecode);
                     LogHelper.WriteLog("[" + devicecode + "]停止错误回调MediaPlayerStopped", LogType.Trace);
                     // A stop that was not asked for by the user and not caused by a bad URL is
@@ -2098,14 +2126,17 @@ namespace TELNERIO.VLC
 
 
         /// <summary>
-        /// Reads the shared dictionary from callback threads without a lock. InitPlayer writes to
+        /// Reads the shared dictionary from callback threads under its lock. InitPlayer writes to
         /// it from the executor threads of the players.
         /// </summary>
         static VLCPlayer GetVLCPlayer(int id)
         {
-            if (_vlcPlayerDict.ContainsKey(id))
+            lock (_vlcPlayerDict)
             {
-                return _vlcPlayerDict[id];
+                if (_vlcPlayerDict.ContainsKey(id))
+                {
+                    return _vlcPlayerDict[id];
+                }
             }
             return null;
         }

@@ -26,7 +26,10 @@ namespace MiraVex.Tests.Players
             reports.WaitFor(PlayerStateTypeEnum.UMP_IOCTRL_PLAYING);
             reports.WaitFor(r => r is string s && s.StartsWith("position "));
             reports.WaitFor("PlayEnded");
-            player.Dispose();
+            Assert.True(player.Stop());
+            Assert.False(player.setMute(1));
+            Assert.Equal(-1, player.getVideoDuration());
+            Assert.False(player.Pause());
         }
 
         [Fact]

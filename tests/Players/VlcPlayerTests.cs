@@ -45,6 +45,11 @@ namespace MiraVex.Tests.Players
 
                 player.PlayUrl("file:///nonexistent/missing.y4m");
                 reports.WaitFor(PlayerStateTypeEnum.urlPlayError);
+                // libVLC logs the location: a line longer than the log buffer.
+                player.PlayUrl("file:///nonexistent/" + new string('a', 30000) + ".y4m");
+                reports.WaitFor(PlayerStateTypeEnum.urlPlayError);
+                player.PlayUrl("");
+                reports.WaitFor(PlayerStateTypeEnum.urlPlayError);
             });
         }
 

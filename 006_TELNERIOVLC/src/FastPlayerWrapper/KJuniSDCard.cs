@@ -20,10 +20,11 @@ namespace TELNERIO.VLC.FastPlayerWrapper
         public KJuniSDCard(string deviceCode, IntPtr hwnd, KJUNI_USER_DELEGATE userDelegate, KJUNI_EVENT_CALLBACK eventCallback)
         {
             _instance = new TalraLio.Shared.ValdeRenSDCard(deviceCode, KJUNI_GET_MODE.KJUNI_FILE_ONLY, hwnd, KJUNI_DECODE.KJUNI_SW);
+            // Set before the callbacks are registered, so the SDK hands them this window as
+            // userdata.
+            Hwnd = hwnd;
             // The delegate is held in a field so native code does not call a collected delegate.
             _sdCardPlayerNetworkCallback = userDelegate.Invoke;
-            // Hwnd is still unset here because it is assigned only further down, so the SDK
-            // receives the default handle, not the constructor's.
             _instance.setDelegate(Hwnd, _sdCardPlayerNetworkCallback);
 
             // FastPlayerEventCallback must be set before the first event arrives, otherwise the
@@ -33,7 +34,6 @@ namespace TELNERIO.VLC.FastPlayerWrapper
                 FastPlayerEventCallback.Invoke(handle, userdata, what, arg1, arg2, strarg1, strarg2, IntPtr.Zero);
             };
             _instance.setEventCallBack(Hwnd, _sdCardPlayerEventCallback);
-            Hwnd = hwnd;
 
             LogHelper.WriteLog($"Create KJuniSDCard Success : {hwnd}");
         }
