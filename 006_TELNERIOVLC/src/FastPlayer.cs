@@ -194,13 +194,12 @@ namespace TELNERIO.VLC
                             }
                             break;
                         case KJUNI_SDCARD_STATUS.KJUNI_PLAYER_MSG_BUFFERING://网络不好
-                            isBuffered++;
-                            if (isBuffered > 3)
+                            if (System.Threading.Interlocked.Increment(ref isBuffered) > 3)
                             {
                                 LogHelper.WriteLog("网络不好", LogType.详细日志);
                                 StateType = PlayerStateTypeEnum.UMP_IOCTRL_PLAYING;
                                 PlayerStateChanged?.Invoke(PlayerStateTypeEnum.UMP_EVENT_NONETWORK_FORPAUSING);
-                                isBuffered = 0;
+                                System.Threading.Interlocked.Exchange(ref isBuffered, 0);
                             }
                             break;
                         case KJUNI_SDCARD_STATUS.KJUNI_PLAYER_MSG_COMPLETED://播放停止

@@ -62,7 +62,11 @@ namespace TELNERIO.VLC
         {
             lock (_lock_for_entry)
             {
-                _entry_thread = null;
+                // Only the holder leaves; a thread that was taken over leaves the new holder in.
+                if (_entry_thread == Thread.CurrentThread)
+                {
+                    _entry_thread = null;
+                }
                 // Only the parameter is cleared; the stored stack stays until the next enterCall.
                 stack_trace = null;
             }
