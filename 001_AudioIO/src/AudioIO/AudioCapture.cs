@@ -218,13 +218,13 @@ namespace AudioIO
         public double Volume
         {
             // Without a volume control found for the device, reads return 0 and writes are
-            // ignored.
-            get { return volumeControl != null ? volumeControl.Percent : 0; }
+            // ignored. The mixer's percent runs from 0 to 100.
+            get { return volumeControl != null ? volumeControl.Percent / 100 : 0; }
             set
             {
                 if (volumeControl != null)
                 {
-                    volumeControl.Percent = value;
+                    volumeControl.Percent = value * 100;
                 }
                     
             }
