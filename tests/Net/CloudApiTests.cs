@@ -110,6 +110,15 @@ namespace MiraVex.Tests.Net
         }
 
         [Fact]
+        public void DeviceRepliesKeepTheThreePictureCloudStatesApart()
+        {
+            var single = (S_QuerySingleDevice)HttpMgr.JsonToObject(S_QuerySingleDevice._ID, "{\"code\":0,\"data\":{\"picCloudStatus\":2}}", 200, 1000);
+            Assert.Equal(2, single.data.picCloudStatus);
+            var tree = (S_QueryIndustryTreeDeviceByDeviceCode)HttpMgr.JsonToObject(S_QueryIndustryTreeDeviceByDeviceCode._ID, "{\"code\":0,\"data\":[{\"picCloudStatus\":1}]}", 200, 1000);
+            Assert.Equal(1, tree.data[0].picCloudStatus);
+        }
+
+        [Fact]
         public void RegisterBindsSuffixedSharedAndProKeys()
         {
             Assert.Equal(typeof(S_GetDeviceStatus), HttpMgr.GetEventObjectType(S_GetDeviceStatus._ID + "FaceSettingVM"));

@@ -16,8 +16,8 @@ namespace IModelDataHandle.NetData.CloudEyes
     }
 
     /// <summary>
-    /// The status flags are nullable bools, but the comment lists three states. A bool holds only
-    /// two, so the third cannot be represented.
+    /// The status flags are nullable, so "not sent" stays apart; picCloudStatus has three states
+    /// and is a number.
     /// </summary>
     public class QueryIndustryTreeDeviceByDeviceCodeDevice
     {
@@ -33,7 +33,7 @@ namespace IModelDataHandle.NetData.CloudEyes
         public Nullable<bool> cloudStatus;
         public string latitude; // 纬度
         public string longitude; // 经度
-        public Nullable<bool> picCloudStatus; //图片云状态 0 未过期 ，1已过期 ，2未开通
+        public Nullable<int> picCloudStatus; //图片云状态 0 未过期 ，1已过期 ，2未开通
         public int deviceSource; // 是否云盒子乐橙子设备, 1云盒子 100乐橙, 101海纳
         public int fwVersion; // 固件版本：1.0,  2.0,  3.0
         public int sourceTypeFlag; // 设备类型：1摄像头，2nvr

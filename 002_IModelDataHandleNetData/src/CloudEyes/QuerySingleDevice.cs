@@ -26,7 +26,7 @@ namespace IModelDataHandle.NetData.CloudEyes
         public string longitude;//经度
         public Nullable<bool> onlineStatus;
         public Nullable<bool> cloudStatus;
-        public Nullable<bool> picCloudStatus; //图片云状态 0 未过期 ，1已过期 ，2未开通
+        public Nullable<int> picCloudStatus; //图片云状态 0 未过期 ，1已过期 ，2未开通
         public Nullable<bool> bandStatus;
         public int deviceSource; // 是否云盒子乐橙子设备, 1云盒子 100乐橙, 101海纳
         public int fwVersion; // 固件版本：1.0,  2.0,  3.0

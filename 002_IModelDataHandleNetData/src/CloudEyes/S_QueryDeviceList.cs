@@ -26,7 +26,7 @@ namespace IModelDataHandle.NetData.CloudEyes
         public string longitude;
         public bool? onlineStatus;
         public bool? cloudStatus;
-        public bool? picCloudStatus;
+        public int? picCloudStatus; //图片云状态 0 未过期 ，1已过期 ，2未开通
         public int deviceSource;
         /// <summary>
         /// fwVersion is an int, so a dotted version string will not bind.
