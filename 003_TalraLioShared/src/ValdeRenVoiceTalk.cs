@@ -76,7 +76,8 @@ namespace TalraLio.Shared
 
         public string getVoiceDevices() 
         {
-            return Marshal.PtrToStringAnsi(c_ValdeRen_get_voice_device(m_handle)).ToString();
+            if (IntPtr.Zero == m_handle) return "";
+            return Marshal.PtrToStringAnsi(c_ValdeRen_get_voice_device(m_handle)) ?? "";
         }
 
         public void setVoiceDevice(int idx)

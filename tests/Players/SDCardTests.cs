@@ -90,6 +90,7 @@ namespace MiraVex.Tests.Players
             talk.stopTalk();
             events.WaitFor(KJUNI_VOICE_STATUS.KJUNI_IDLE);
             talk.Dispose();
+            Assert.Equal("", talk.getVoiceDevices());
             GC.KeepAlive(callback);
 
             var unknown = new ValdeRenVoiceTalk("no-such-device", KJUNI_GET_MODE.KJUNI_P2P);
