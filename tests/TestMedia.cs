@@ -137,7 +137,7 @@ namespace MiraVex.Tests
             WaitFor(item => item is string s && s.StartsWith("position "));
         }
 
-        /// <summary>Waits for all the reports, in any order: the player hands each to the thread pool.</summary>
+        /// <summary>Waits for all the reports, in any order.</summary>
         public void WaitFor(params object[] expected)
         {
             var missing = new System.Collections.Generic.List<object>(expected);

@@ -51,7 +51,9 @@ namespace MiraVex.Tests.Players
             WithPlayer(player =>
             {
                 Assert.True(player.Play(TestClip.Write(30), PlayType.Live));
-                reports.WaitFor(PlayerStateTypeEnum.FirstIFrameArrive, PlayerStateTypeEnum.Living);
+                // In the engine's order: a Living ahead of the first frame would be passed over.
+                reports.WaitFor(PlayerStateTypeEnum.FirstIFrameArrive);
+                reports.WaitFor(PlayerStateTypeEnum.Living);
                 var info = JObject.Parse(player.GetDebugInfo());
                 Assert.Equal(160, info["resW"].Value<int>());
                 Assert.Equal(120, info["resH"].Value<int>());
@@ -81,7 +83,8 @@ namespace MiraVex.Tests.Players
             WithPlayer(player =>
             {
                 Assert.True(player.Play(TestClip.Write(2), PlayType.LocalRecord));
-                reports.WaitFor(PlayerStateTypeEnum.Play, PlayerStateTypeEnum.Living);
+                reports.WaitFor(PlayerStateTypeEnum.Play);
+                reports.WaitFor(PlayerStateTypeEnum.Living);
                 reports.WaitFor(PlayerStateTypeEnum.PlayEnd);
             });
         }

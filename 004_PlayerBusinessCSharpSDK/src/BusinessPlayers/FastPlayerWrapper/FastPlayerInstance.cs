@@ -125,24 +125,31 @@ namespace PlayerBusinessCSharpSDK.BusinessPlayers.FastPlayerWrapper
         internal static void StaticFastPlayerEventCallback(IntPtr uvpn, IntPtr userdata, int what, long arg1, long arg2, string strarg1, string strarg2, IntPtr extra)
         {
             // Handing off to the thread pool keeps the native thread from waiting on managed
-            // handlers, so events may reach handlers out of order.
-            Task.Run(() =>
+            // handlers; each event continues the one before, so handlers see them one at a time
+            // and in the order the engine sent them.
+            lock (Instance)
             {
-                var player = Instance.GetPlayerByHwnd(userdata);
-                // The player may have been removed between the native event and this task running.
-                if (player == null)
+                _events = _events.ContinueWith(_ =>
                 {
-                    return;
-                }
-                // Copied to a local so a concurrent reassignment cannot null it between the check
-                // and the call.
-                var FastPlayerEventCallback = player.FastPlayerEventCallback;
-                if (FastPlayerEventCallback == null)
-                {
-                    return;
-                }
-                FastPlayerEventCallback(uvpn, userdata, what, arg1, arg2, strarg1, strarg2, extra);
-            });
+                    var player = Instance.GetPlayerByHwnd(userdata);
+                    // The player may have been removed between the native event and this task running.
+                    if (player == null)
+                    {
+                        return;
+                    }
+                    // Copied to a local so a concurrent reassignment cannot null it between the check
+                    // and the call.
+                    var FastPlayerEventCallback = player.FastPlayerEventCallback;
+                    if (FastPlayerEventCallback == null)
+                    {
+                        return;
+                    }
+                    FastPlayerEventCallback(uvpn, userdata, what, arg1, arg2, strarg1, strarg2, extra);
+                });
+            }
         }
+
+        /// <summary>The last event handed on; the next one runs after it.</summary>
+        private static Task _events = Task.CompletedTask;
     }
 }
