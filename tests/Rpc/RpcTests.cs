@@ -84,14 +84,17 @@ namespace MiraVex.Tests.Rpc
 
             first.Stop();
             Assert.Equal(firstToken, Take(gone));
+            var errors = new BlockingCollection<string>();
+            second.OnError = error => errors.Add(error);
+            center.Stop();
+            Assert.False(string.IsNullOrEmpty(Take(errors)));
             second.Stop();
         }
 
         /// <summary>
         /// The sides of the two-process test, each in a new process: `MiraVex.Tests.exe center|connector
-        /// PORT` asks the other side once, as soon as they are joined, and prints the reply. An answer
-        /// waits a little, so that it comes after the asker has registered its request (005 registers
-        /// it after sending).
+        /// PORT` asks the other side once, as soon as they are joined, and prints the reply. Each side
+        /// answers at once.
         /// </summary>
         public static void Main(string[] args)
         {
@@ -106,7 +109,6 @@ namespace MiraVex.Tests.Rpc
                 {
                     if (method == "Ask")
                     {
-                        Thread.Sleep(500);
                         center.Response(from, method, reqID, "center's answer to " + param);
                     }
                 };
@@ -122,7 +124,6 @@ namespace MiraVex.Tests.Rpc
                 {
                     if (method == "Ask")
                     {
-                        Thread.Sleep(500);
                         connector.Response(method, reqID, "connector's answer to " + param);
                     }
                 };
@@ -166,6 +167,8 @@ namespace MiraVex.Tests.Rpc
             Assert.Equal("", connector.RequestWithResponse("Unanswered", "", 800));
             Assert.True(watch.ElapsedMilliseconds >= 700);
             connector.Stop();
+            connector.Stop();
+            Assert.Equal("", connector.RequestWithResponse("Unanswered", ""));
 
             var errors = new BlockingCollection<string>();
             var orphan = new Connector("127.0.0.1", FreePort()) { OnError = error => errors.Add(error) };

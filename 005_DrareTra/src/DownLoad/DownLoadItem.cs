@@ -39,14 +39,13 @@ namespace DrareTra.DownLoad
                 return;
 
             // Leaving the using block disposes the client as soon as the async download has begun.
-            // The handlers are attached after the download starts, so very early events can be
-            // missed.
+            // The handlers are attached before the download starts, so no early event is missed.
             using (WebClient tWebClient = m_WebClient = new WebClient()) // Normal Start
             {
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                m_WebClient.DownloadFileAsync(new Uri(m_URL), m_SavePath, m_userToken);
                 m_WebClient.DownloadProgressChanged += DownloadProgressChanged;
                 m_WebClient.DownloadFileCompleted += DownloadFileCompleted;
+                m_WebClient.DownloadFileAsync(new Uri(m_URL), m_SavePath, m_userToken);
             }
         }
 

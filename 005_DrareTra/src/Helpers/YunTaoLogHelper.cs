@@ -290,9 +290,10 @@ namespace DrareTra.Helpers
             // timestamp } or as the bare response object.
             S_PeltaroPCMsg info = argList?[0] as S_PeltaroPCMsg ?? (pArg as S_PeltaroPCMsg);
 
-            // A non-zero code means the post failed, and the record is stored for retry. This
-            // reads argList[1..3], so it only works when the array form was received.
-            if (info.code != 0)
+            // A non-zero code, or a first item that is not the response, means the post failed,
+            // and the record is stored for retry. This reads argList[1..3], so only the array form
+            // is stored.
+            if (info?.code != 0 && argList != null)
             {
                 var transport = AESHelper.AESEncrypt(argList[2].ToString(), NetConfig.yuntaoKey, NetConfig.yuntaoSec);
                 YunTaoLogTableHelper.Instance.AddFailLog(argList[1].ToString(), transport, argList[3].ToString());
@@ -439,14 +440,12 @@ namespace DrareTra.Helpers
                     return;
                 }
 
-                // When no role prefix is set, it is set to "00" and this call returns without
-                // sending; later calls then go through with "00".
+                // When no role prefix is set, it is set to "00" and the report goes on with it.
                 if (string.IsNullOrWhiteSpace(yuntaoRolePrefix))
                 {
                     yuntaoRolePrefix = "00";
                     Console.WriteLine("yuntaoRolePrefix=null，云涛埋点没有定义角色！");
                     LogHelper.WriteLog("yuntaoRolePrefix=null，云涛埋点没有定义角色！", LogType.Info);
-                    return;
                 }
 
                 YunTaoLogModel yunTaoLogModel = new YunTaoLogModel

@@ -191,6 +191,12 @@ namespace DrareTra.Net
                 Console.WriteLine("\nException Caught!");
                 Console.WriteLine("Message :{0} ", e.Message);
             }
+            catch (TaskCanceledException e)
+            {
+                // A request that times out ends here: this method is async void, so the exception
+                // would otherwise end the process, and the caller still gets its error callback.
+                PubErrorExcetionHandle("BeginGetResponse", e);
+            }
         }
 
         /// <summary>

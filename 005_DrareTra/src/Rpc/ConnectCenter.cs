@@ -69,6 +69,15 @@ namespace DrareTra.Rpc
         /// </summary>
         ~ConnectCenter()//析构
         {
+            Stop();
+        }
+
+        /// <summary>
+        /// Stops the heartbeat, whose handler otherwise keeps this instance alive, wakes every
+        /// waiting caller with an empty reply and destroys the native handle.
+        /// </summary>
+        public void Stop()
+        {
             _heartbeat.Stop();
 
             lock (_reponses)
@@ -77,6 +86,7 @@ namespace DrareTra.Rpc
                 {
                     response.Value("");
                 }
+                _reponses.Clear();
             }
 
             if (_pointer == IntPtr.Zero){
@@ -84,6 +94,7 @@ namespace DrareTra.Rpc
             }
 
             ConnectCenterWrapper.destory_connect_center(_pointer);
+            _pointer = IntPtr.Zero;
         }
 
         /// <summary>
@@ -95,15 +106,6 @@ namespace DrareTra.Rpc
             try
             {
                 if (_pointer == IntPtr.Zero){
-                    return "";
-                }
-
-                //设置请求，等待回复
-                var seqID = ConnectCenterWrapper.connect_center_request(_pointer, token, method, json);
-                // A sequence id of zero or less means the native request was not sent.
-                if (seqID <= 0)
-                {
-                    LogHelper.WriteLog($"RequestWithResponse failed: seqID=>{seqID}", LogType.Error);
                     return "";
                 }
 
@@ -120,12 +122,23 @@ namespace DrareTra.Rpc
                     task.Start();
                 };
 
-                //添加响应
+                //设置请求，添加响应
+                long seqID;
                 lock (_reponses)
                 {
-                    // The callback is registered after the request is sent, so a reply that
-                    // arrives in that gap finds no entry and goes to OnReceived instead.
-                    _reponses.Add(seqID, action);
+                    // Sent and registered under one lock, so a reply that comes at once waits
+                    // for its entry instead of going to OnReceived.
+                    seqID = ConnectCenterWrapper.connect_center_request(_pointer, token, method, json);
+                    if (seqID > 0)
+                    {
+                        _reponses.Add(seqID, action);
+                    }
+                }
+                // A sequence id of zero or less means the native request was not sent.
+                if (seqID <= 0)
+                {
+                    LogHelper.WriteLog($"RequestWithResponse failed: seqID=>{seqID}", LogType.Error);
+                    return "";
                 }
 
                 task.Wait(timeout);

@@ -65,13 +65,14 @@ namespace DrareTra.Rpc
             StopHeartbeat();
 
             // Completes every waiting RequestWithResponse call with an empty result instead of
-            // leaving it to time out.
+            // leaving it to time out; each is completed once.
             lock (_reponses)
             {
                 foreach (var one in _reponses)
                 {
                     one.Value.Invoke("");
                 }
+                _reponses.Clear();
             }
 
             if (IntPtr.Zero == _pointer)
@@ -79,6 +80,8 @@ namespace DrareTra.Rpc
                 return;
             }
             ConnectorWrapper.destory_connector(_pointer);
+            // Every later call, and a heartbeat already under way, then finds no connector.
+            _pointer = IntPtr.Zero;
         }
         ~Connector()
         {
@@ -94,15 +97,6 @@ namespace DrareTra.Rpc
                     return "";
                 }
 
-                long seqID = ConnectorWrapper.connector_request(_pointer, method, json);
-
-                // A sequence id of zero or less means the request was not sent.
-                if (0 >= seqID)
-                {
-                    LogHelper.WriteLog(string.Format("RequestWithResponse failed: seqID=>{0}", seqID), LogType.Error);
-                    return "";
-                }
-
                 string result = "";
                 // The task is created unstarted and does nothing. The reply callback starts it,
                 // which releases the Wait below. The reply text travels through result, not
@@ -114,9 +108,23 @@ namespace DrareTra.Rpc
                     result = res;
                     task.Start();
                 };
+                long seqID;
+                // Sent and registered under one lock, so a reply that comes at once waits for its
+                // entry instead of going to OnReceived.
                 lock (_reponses)
                 {
-                    _reponses.Add(seqID, callback);
+                    seqID = ConnectorWrapper.connector_request(_pointer, method, json);
+                    if (0 < seqID)
+                    {
+                        _reponses.Add(seqID, callback);
+                    }
+                }
+
+                // A sequence id of zero or less means the request was not sent.
+                if (0 >= seqID)
+                {
+                    LogHelper.WriteLog(string.Format("RequestWithResponse failed: seqID=>{0}", seqID), LogType.Error);
+                    return "";
                 }
 
                 task.Wait(timeout);
@@ -193,8 +201,9 @@ namespace DrareTra.Rpc
                 {
                     OnConencted?.Invoke();
                 }
-                catch
+                catch (Exception e)
                 {
+                    LogHelper.WriteLog("OnConencted exception:" + e.Message, LogType.Error);
                 }
             });
         }
@@ -262,8 +271,9 @@ namespace DrareTra.Rpc
                 {
                     OnError?.Invoke(error);
                 }
-                catch
+                catch (Exception e)
                 {
+                    LogHelper.WriteLog("OnError exception:" + e.Message, LogType.Error);
                 }
             });
         }

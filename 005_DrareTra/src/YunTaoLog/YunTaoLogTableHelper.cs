@@ -63,10 +63,18 @@ namespace DrareTra.YunTaoLog
             HttpMgr.BindDataType(requestId, typeof(S_PeltaroPCMsg));
             EventMgr.AddListener(requestId, CallBackPeltaroZyPubPCMsg);
             // The first upload runs at once on a pool thread; the timer only starts after it, so
-            // the first resend is two minutes after that initial pass ends.
+            // the first resend is two minutes after that initial pass ends, even when that pass
+            // fails.
             Task.Run(() =>
             {
-                UpLoadLog();
+                try
+                {
+                    UpLoadLog();
+                }
+                catch (Exception e)
+                {
+                    LogHelper.WriteLog("UpLoadLog exception:" + e.Message, LogType.Error);
+                }
                 _timer = new System.Timers.Timer();
                 // 2 * 60 * 1000 = 120000 ms, two minutes.
                 _timer.Interval = 2 * 60 * 1000;
@@ -190,16 +198,20 @@ namespace DrareTra.YunTaoLog
                 return;
             }
             var oo = pArg as object[];
-            // info is null if the payload is neither form, and the next line then throws.
+            // info is null if the payload is neither form, and the next line then throws. The bare
+            // message carries no rid or body, so nothing is deleted for it.
             S_PeltaroPCMsg info = oo == null ? pArg as S_PeltaroPCMsg : oo[0] as S_PeltaroPCMsg;
             if (info.code != 0)
             {
                 // 记录日志
-                LogHelper.WriteLog("接口名称：" + S_PeltaroPCMsg._ID + "  请求参数：" + oo[2].ToString() + "  返回参数：" + JsonHelper.JsonSerializerByObj(info,false), LogType.YunTaoInfo);
+                LogHelper.WriteLog("接口名称：" + S_PeltaroPCMsg._ID + "  请求参数：" + oo?[2] + "  返回参数：" + JsonHelper.JsonSerializerByObj(info,false), LogType.YunTaoInfo);
                 return;
             }
             // 成功后需要删除
-            DeleteByIds( oo[1].ToString());
+            if (oo != null)
+            {
+                DeleteByIds(oo[1].ToString());
+            }
         }
         /// <summary>
         /// Inserting an existing rid breaks the primary key, and the error is only printed, so the
