@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using DrareTra.Event;
 using Xunit;
 
@@ -26,6 +28,13 @@ namespace MiraVex.Tests.Event
             EventMgr.RemoveListener("eventMgrTest", second);
 
             Assert.Equal(new[] { "first:a", "second:a", "second:b", "second:c" }, got);
+        }
+
+        [Fact]
+        public void EachOfTheApplicationsEventsHasItsOwnId()
+        {
+            var ids = typeof(MiraVex.Event.EventId).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int));
+            Assert.Empty(ids.GroupBy(f => (int)f.GetValue(null)).Where(g => g.Count() > 1).Select(g => string.Join(", ", g.Select(f => f.Name))));
         }
     }
 }

@@ -325,7 +325,7 @@ namespace MiraVex.Event
         public static int NotifyNetErrorWhenGetDeviceListForRadioCloud = 353;
         public static int NotifyDeviceAblityChanged = 354;
 
-        public static int NotifyDeletePlayTime = 345;
+        public static int NotifyDeletePlayTime = 355;
 
 
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using DrareTra.Enums;
 using DrareTra.Helpers;
 using TY;
@@ -22,28 +23,28 @@ namespace MiraVex.Function
         /// Keyed by uid; holds the moment the current playback attempt began, so PlayEnd can
         /// compute the total from it.
         /// </summary>
-        public static Dictionary<string, TimeContent> dtBegin = new Dictionary<string, TimeContent>();
+        public static ConcurrentDictionary<string, TimeContent> dtBegin = new ConcurrentDictionary<string, TimeContent>();
         /// <summary>
         /// Keyed by uid; holds the time of the last timing step and the accumulated text of step
         /// durations for that uid.
         /// </summary>
-        public static Dictionary<string, TimeContent> dtEnd = new Dictionary<string, TimeContent>();
+        public static ConcurrentDictionary<string, TimeContent> dtEnd = new ConcurrentDictionary<string, TimeContent>();
         /// <summary>
-        /// Guards only the insertion in AddTimeContent; later reads and writes of the dictionaries
-        /// and of TimeContent fields happen outside it.
+        /// Guards only the insertion in AddTimeContent; the dictionaries are concurrent, so later
+        /// reads from other threads are safe, while TimeContent fields are written outside it.
         /// </summary>
         public static object Lock = new object();
         /// <summary>
         /// Adds an entry stamped with the current time only when the uid is absent, so a repeated
         /// call never resets an existing start time.
         /// </summary>
-        public static void AddTimeContent(Dictionary<string, TimeContent> dictionary, string uid)
+        public static void AddTimeContent(ConcurrentDictionary<string, TimeContent> dictionary, string uid)
         {
             lock (Lock)
             {
                 if (!dictionary.ContainsKey(uid))
                 {
-                    dictionary.Add(uid, new TimeContent() { dt = DateTime.Now, playStateTimeContent = "" });
+                    dictionary.TryAdd(uid, new TimeContent() { dt = DateTime.Now, playStateTimeContent = "" });
                 }
             }
         }

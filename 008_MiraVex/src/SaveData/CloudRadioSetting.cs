@@ -41,8 +41,8 @@ namespace MiraVex.SaveData
 
                 //快速，可控制范围-500至500
                 FastSpeed = GetXMLNodeIntValue(doc, "/cloudRadioSettings/add[@key='FastSpeed']");
-                // A missing key reads as -1, which passes this check, so an absent FastSpeed
-                // becomes -1 rather than 250.
+                // A missing key reads as int.MinValue, which fails this check, so an absent
+                // FastSpeed becomes 250.
                 if (FastSpeed > 500 || FastSpeed < -500)
                 {
                     FastSpeed = 250;
@@ -66,7 +66,7 @@ namespace MiraVex.SaveData
                 }
 
                 ManIndex = GetXMLNodeIntValue(doc, "/cloudRadioSettings/add[@key='ManIndex']");
-                // Allowed range is 0 to 3. A missing key (-1) falls back to 1.
+                // Allowed range is 0 to 3. A missing key falls back to 1.
                 if (ManIndex > 3 || ManIndex < 0)
                 {
                     ManIndex = 1;
@@ -80,7 +80,7 @@ namespace MiraVex.SaveData
                 }
 
                 PageLarge = GetXMLNodeIntValue(doc, "/cloudRadioSettings/add[@key='PageLarge']");
-                // A missing key (-1) or zero falls back to 10.
+                // A missing key or zero falls back to 10.
                 if (PageLarge <= 0)
                 {
                     PageLarge = 10;
@@ -114,9 +114,10 @@ namespace MiraVex.SaveData
         private static int GetXMLNodeIntValue(XmlDocument doc, string path)
         {
             string value = GetXMLNodeStringValue(doc, path);
-            // -1 marks a missing or empty value. Non-numeric text makes Convert.ToInt32 throw,
-            // which ends Init and leaves all later keys at their defaults.
-            if (string.IsNullOrEmpty(value)) return -1;
+            // int.MinValue marks a missing or empty value; it lies outside every range, while -1
+            // is a valid speed. Non-numeric text makes Convert.ToInt32 throw, which ends Init and
+            // leaves all later keys at their defaults.
+            if (string.IsNullOrEmpty(value)) return int.MinValue;
             return Convert.ToInt32(value);
         }
     }

@@ -207,9 +207,9 @@ namespace MiraVex.Sdk
             [In][MarshalAs(UnmanagedType.LPStr)] string pzDDNSName,
             [In][MarshalAs(UnmanagedType.LPStr)] string pzUserName,
             [In][MarshalAs(UnmanagedType.LPStr)] string pzPassword,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] strEncUser,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 6)] byte[] strEncUser,
             int EncUserLen,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] strEncPassWord,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 8)] byte[] strEncPassWord,
             int EncPasswordLen,
             int iDisplayMode,
             uint u32ChannelID);
@@ -233,11 +233,11 @@ namespace MiraVex.Sdk
         public static extern int COM_AVD_DEV_Start_Real_PlayEnc(long lDeviceHandle,
             int uiChannelNo,
             int enctype,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] eid,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 4)] byte[] eid,
             int eidlen,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] key,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 6)] byte[] key,
             int keylen,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] iv,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 8)] byte[] iv,
             int ivlen);
 
         /// <summary>
@@ -258,11 +258,11 @@ namespace MiraVex.Sdk
         public static extern int COM_AVD_DEV_Start_Play_RecordEnc(long lDeviceHandle,
             [In][MarshalAs(UnmanagedType.LPStr)] string pszPath,
             int enctype,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] eid,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 4)] byte[] eid,
             int eidlen,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] key,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 6)] byte[] key,
             int keylen,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] iv,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 8)] byte[] iv,
             int ivlen);
 
         /// <summary>
@@ -282,11 +282,11 @@ namespace MiraVex.Sdk
         [DllImport("RayNetSdk.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern int COM_AVD_DEV_StartVoiceEnc(long lDeviceHandle,
             int enctype,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] eid,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] byte[] eid,
             int eidlen,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] key,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 5)] byte[] key,
             int keylen,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] iv,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 7)] byte[] iv,
             int ivlen);
 
         /// <summary>
@@ -305,11 +305,11 @@ namespace MiraVex.Sdk
         [DllImport("RayNetSdk.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern int COM_AVD_DEV_StartListenEnc(long lDeviceHandle,
             int enctype,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] eid,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] byte[] eid,
             int eidlen,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] key,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 5)] byte[] key,
             int keylen,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] iv,
+            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 7)] byte[] iv,
             int ivlen);
 
         #endregion
@@ -674,6 +674,7 @@ namespace MiraVex.Sdk
         /// </summary>
         /// <returns>获取到当前P2P码流的设备列表 [设备ID:摄像头在线状态 设备ID:摄像头在线状态....]</returns>
         [DllImport("RayNetSdk.dll", CallingConvention = CallingConvention.StdCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(ConstCharPtrMarshaler))]
         public static extern string COM_AVD_DEV_Get_DevList();
 
         /// <summary>
