@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using DrareTra.Contracts;
 using DrareTra.Enums;
@@ -67,9 +68,14 @@ namespace MiraVex.Tests.Players
         {
             WithPlayer(player =>
             {
+                Assert.True(player.Play(TestClip.Write(30), PlayType.Cloud));
+                reports.WaitFor(PlayerStateTypeEnum.Living);
                 player.SetTags("Start", 3000);
                 Assert.True(player.Play(TestClip.Write(8), PlayType.Cloud));
                 reports.WaitFor(PlayerStateTypeEnum.Play, PlayerStateTypeEnum.Living);
+                // Only the new player reports positions, twice a second.
+                Thread.Sleep(2000);
+                Assert.InRange(reports.Items.Count(r => r is string s && s.StartsWith("position ")), 2, 5);
                 Assert.InRange(Position(reports.WaitFor(r => r is string s && s.StartsWith("position "))), 2, 4);
                 player.setVideoTime(6000L);
                 reports.WaitFor(PositionAtLeast(6));

@@ -65,8 +65,13 @@ namespace TELNERIO.VLCPlayerForm.VlcPlayers
 
         private void InitPlayer(BusPlayer.PlayerBusinessCSharpSDK.PlayerType type)
         {
-            // Each Reset fetches a fresh player from the SDK; the previous one is not disposed
-            // here.
+            // Each Reset fetches a fresh player from the SDK; the previous one stops reporting and
+            // is disposed first, so players do not pile up on the tile.
+            if (_player != null)
+            {
+                _player.PlayerStateChanged -= Player_PlayerStateChanged;
+                _player.Dispose();
+            }
             _player = instance.GetPlayer(type);
             _player.BusinessCallback = _businessCallback;
             _player.PlayerStateChanged += Player_PlayerStateChanged;
@@ -137,17 +142,23 @@ namespace TELNERIO.VLCPlayerForm.VlcPlayers
                 {
                     Reset(type);
                 }
+                else
+                {
+                    // Without a reset the queued settings go to the current player.
+                    SetPlaySettings();
+                }
 
                 // The config file is read on every Play call.
                 _player?.VideoSetDecoderType(IsHardDecoderFromConfigSetting() ? 1 : 0);
 
-                // Any exception from reset, config or play is swallowed and reported only as a
-                // false return.
+                // Any exception from reset, config or play is logged and reported as a false
+                // return.
                 _player?.Play(param.ToString());
                 return true;
             }
-            catch
+            catch (Exception e)
             {
+                DrareTra.Helpers.LogHelper.WriteLog("MultiBusPlayer Play exception:" + e.Message, DrareTra.Helpers.LogType.PlayerError);
             }
             return false;
         }
@@ -302,6 +313,8 @@ namespace TELNERIO.VLCPlayerForm.VlcPlayers
 
         public void VideoGaussianblur(int value)
         {
+            // Applied to the playing video now, and queued for the player of the next reset.
+            _player?.VideoGaussianblur(value);
             _playSettings.Enqueue(new Action(() => _player?.VideoGaussianblur(value)));
         }
 
