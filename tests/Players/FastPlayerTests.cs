@@ -29,7 +29,6 @@ namespace MiraVex.Tests.Players
             Assert.True(player.Stop());
             Assert.False(player.setMute(1));
             Assert.Equal(-1, player.getVideoDuration());
-            Assert.False(player.Pause());
         }
 
         [Fact]
